@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EndRunButton : MonoBehaviour 
+{
+	void OnClick()
+	{
+        Track.instance.flightEnd();
+        GameSceneController controller = GameSceneController.find();
+        controller.endGame(true);
+    }
+}

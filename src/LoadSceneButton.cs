@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class LoadSceneButton : MonoBehaviour {
+
+	public string sceneName = "MainMenu";
+	
+	private void OnClick() {
+		GameLoad.loadScene(sceneName);
+	}
+}

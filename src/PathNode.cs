@@ -1,0 +1,6 @@
+public class PathNode {
+	public float distance;
+	public int lane;
+	public bool occupied;
+
+}

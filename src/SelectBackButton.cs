@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SelectBackButton : MonoBehaviour 
+{
+    void OnClick()
+    {
+        ActiveCrewBar.selectActive = false;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ShowMeButton : MonoBehaviour
+{
+    public string destination;
+
+    void OnClick()
+    {
+        GameLoad.loadScene(destination);
+    }
+}

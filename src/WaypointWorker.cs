@@ -1,0 +1,56 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class WaypointWorker : GeneratorWorker {
+    private int waypointLane = 0;
+
+	public override void Init( ObstacleGenerator generator ){
+		base.Init(generator);
+		waypointLane = 0;
+	}
+
+	override public void Update( ObstacleGenerator generator ) { 
+		GeneratorConfig conf = generator.getConfAt( distance );
+		LaneLayout currLayout = GameSceneController.find().getCurrentLayout();
+        ObstacleSet set = conf.getObstacleSet();
+
+		// PATH generation
+		float pathLength = distance + Random.Range(set.waypointInterval - set.waypointIntervalVariance, 
+		    set.waypointInterval + set.waypointIntervalVariance);
+		    
+		List<int> lanes;
+		
+		if(!conf.fixSafeLane) {
+		    lanes = currLayout.getAdjacentLanes(waypointLane);
+		    lanes.Add(waypointLane);
+		    lanes.Add(waypointLane);
+        } else {
+            lanes = new List<int>();
+            lanes.Add(conf.fixedSafeLaneNumber);
+        }
+		
+		for(int i = lanes.Count-1; i >= 0; i--) {
+		    int l = lanes[i];
+		    if(!generator.getLaneTracker(l).check(LaneTracker.EntryType.Safe, distance, pathLength)) {
+		        lanes.RemoveAt(i);
+		    }
+        }
+		
+		if(lanes.Count > 0) {
+			int chosen = lanes[Random.Range(0, lanes.Count)];
+			int foolint = chosen;
+			generator.getLaneTracker(foolint).occupy(LaneTracker.EntryType.Safe, distance, pathLength, "waypoint");
+		
+			waypointLane = chosen;
+		
+			distance = pathLength;
+			PathNode node = new PathNode();
+			node.distance = distance;
+			node.lane = chosen;
+			generator.addWaypoint(node);
+		} else {
+			Debug.Log("Waypoint Worker stuck at " + distance);
+			distance = pathLength;
+		}
+	}
+}
