@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Afterburner : MonoBehaviour
+{
+	public void enableBoost(bool enabled, float speedBoost) { }
+}

@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CargoSellEffect : MonoBehaviour
+{
+	public void addContent(int value) { }
+}

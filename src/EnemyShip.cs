@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class EnemyShip : MonoBehaviour
+{
+	public static EnemyShip activeEnemy;
+	public void finishEscape(Spline escapePath) { }
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class LoadFlight : LoadTask
+{
+	public static bool segmentComplete;
+	public override void process() { }
+}

@@ -1,0 +1,5 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SessionJob : IJob { public string getTypeString() { throw new NotImplementedException(); } public float getGameProgress() { throw new NotImplementedException(); } public bool canAutoComplete() { throw new NotImplementedException(); } }

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UnlockJob : IJob
+{
+	public UnlockJob(string counterKey) { }
+	public string getTypeString() { throw new NotImplementedException(); }
+	public float getGameProgress() { throw new NotImplementedException(); }
+	public bool canAutoComplete() { throw new NotImplementedException(); }
+}

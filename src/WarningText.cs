@@ -1,0 +1,5 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class WarningText : MonoBehaviour { public static void showMessage(string msg) { } }
