@@ -1,5 +1,22 @@
-using System;
-using System.Collections.Generic;
+/*
+ * A job measured by the credits picked up in the flight.
+ */
 using UnityEngine;
 
-public class CreditJob : IJob { public string getTypeString() { throw new NotImplementedException(); } public float getGameProgress() { throw new NotImplementedException(); } public bool canAutoComplete() { throw new NotImplementedException(); } }
+public class CreditJob : IJob
+{
+	public string getTypeString()
+	{
+		return "credits";
+	}
+
+	public float getGameProgress()
+	{
+		return GameState.getCoins();
+	}
+
+	public bool canAutoComplete()
+	{
+		return false;
+	}
+}

@@ -1,5 +1,9 @@
+/*
+ * An entry of LevelData.sectors, a list set in the inspector. Nothing reads its contents.
+ */
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
-public class DifficultySector { }
+[Serializable]
+public class DifficultySector
+{
+}

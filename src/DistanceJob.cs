@@ -1,5 +1,22 @@
-using System;
-using System.Collections.Generic;
+/*
+ * A job measured by the distance of the flight, in the parsecs the HUD shows.
+ */
 using UnityEngine;
 
-public class DistanceJob : IJob { public string getTypeString() { throw new NotImplementedException(); } public float getGameProgress() { throw new NotImplementedException(); } public bool canAutoComplete() { throw new NotImplementedException(); } }
+public class DistanceJob : IJob
+{
+	public string getTypeString()
+	{
+		return "distance";
+	}
+
+	public float getGameProgress()
+	{
+		return GameState.distance * Constants.getFloat("distanceScale");
+	}
+
+	public bool canAutoComplete()
+	{
+		return false;
+	}
+}

@@ -1,14 +1,25 @@
-using System;
-using System.Collections.Generic;
+/*
+ * The state of the flight in progress: whether the ship is still before its start (preflight) or
+ * alive, the sector, distance and speed, health, weapon energy and cargo room, the crew flying,
+ * the score and coins picked up (with the player's multipliers on top), the powerups and bonuses
+ * running, the job counters and the continues bought. reset() starts a new run; the scene's own values (tutorial,
+ * sector, speed, backdrop) are kept, as the flight scene sets them when it loads.
+ */
 using UnityEngine;
+using System.Collections.Generic;
 
 public static class GameState
 {
-	public static bool preflight;
+	private const float START_HEALTH = 3f;
+	private const float START_ENERGY = 10f;
+	private const int START_CARGO = 4;
+	private const int CONTINUE_COST = 2;
+
+	public static bool preflight = true;
 	public static bool alive;
-	public static string tutorial;
+	public static string tutorial = string.Empty;
 	public static bool tutorialComplete;
-	public static string backdrop;
+	public static string backdrop = string.Empty;
 	public static int sector;
 	public static float distance;
 	public static float speed;
@@ -21,24 +32,163 @@ public static class GameState
 	public static float bonusDamageAmout;
 	public static float weaponCooldown;
 	public static float weaponRechargeRate;
-	public static string[] activeCrew;
-	public static void reset() { }
-	public static void doContinue() { }
-	public static int getContinueCost() { throw new NotImplementedException(); }
-	public static void addScore(int amount) { }
-	public static void addCoins(int amount) { }
-	public static int getScore() { throw new NotImplementedException(); }
-	public static float getScoreMultiplier() { throw new NotImplementedException(); }
-	public static int getCoins() { throw new NotImplementedException(); }
-	public static int getCoinsMultiplied() { throw new NotImplementedException(); }
-	public static int getCoinsFinal() { throw new NotImplementedException(); }
-	public static int getGalaxyNum() { throw new NotImplementedException(); }
-	public static void addToCounter(CounterJob.Type counter, int amount) { }
-	public static void regenEnergy(float amount) { }
-	public static void spendEnergy(float amount) { }
-	public static void startPowerup(string powerupId, float duration) { }
-	public static bool isPowerupActive(string powerupId) { throw new NotImplementedException(); }
-	public static float getPowerupRemaining(string powerupId) { throw new NotImplementedException(); }
-	public static void startBonus(Powerup.Type bonus, float duration) { }
-	public static bool isBonusActive(Powerup.Type bonus) { throw new NotImplementedException(); }
+	public static string[] activeCrew = new string[0];
+
+	private static int score;
+	private static int coins;
+	private static int continues;
+	// the time (Time.time) at which each powerup and bonus runs out
+	private static Dictionary<string, float> powerups = new Dictionary<string, float>();
+	private static Dictionary<Powerup.Type, float> bonuses = new Dictionary<Powerup.Type, float>();
+	// the job counters of this run (CounterJob)
+	private static Dictionary<CounterJob.Type, int> counters = new Dictionary<CounterJob.Type, int>();
+
+	public static void reset()
+	{
+		Player player = Player.getCurrent();
+		preflight = true;
+		alive = true;
+		tutorialComplete = false;
+		distance = 0f;
+		speedBoost = 0f;
+		health = START_HEALTH;
+		maxEnergy = START_ENERGY;
+		energy = maxEnergy;
+		maxCargo = START_CARGO;
+		damage = 1f;
+		bonusDamageAmout = 2f;
+		weaponCooldown = 0.25f;
+		weaponRechargeRate = 1f;
+		activeCrew = CrewMember.getCurrentCrew(player);
+		score = 0;
+		coins = 0;
+		continues = 0;
+		powerups.Clear();
+		bonuses.Clear();
+		counters.Clear();
+	}
+
+	/// <summary>
+	/// Pays for a continue in premium and brings the ship back to full health. Each continue of a
+	/// run costs twice the one before.
+	/// </summary>
+	public static void doContinue()
+	{
+		if (Economy.spendPremium(Player.getCurrent(), getContinueCost(), "continue", "continue"))
+		{
+			continues++;
+			health = START_HEALTH;
+			alive = true;
+		}
+	}
+
+	public static int getContinueCost()
+	{
+		return CONTINUE_COST << continues;
+	}
+
+	public static void addScore(int amount)
+	{
+		score += amount;
+	}
+
+	public static void addCoins(int amount)
+	{
+		coins += amount;
+	}
+
+	/// <summary>
+	/// The points picked up plus the distance flown in parsecs, times the player's score multiplier.
+	/// </summary>
+	public static int getScore()
+	{
+		int parsecs = (int)(distance * Constants.getFloat("distanceScale"));
+		return (int)((score + parsecs) * getScoreMultiplier());
+	}
+
+	public static float getScoreMultiplier()
+	{
+		return Multiplier.playerGetMultiplier(Player.getCurrent(), Multiplier.Type.Score).amount;
+	}
+
+	public static int getCoins()
+	{
+		return coins;
+	}
+
+	public static int getCoinsMultiplied()
+	{
+		return (int)(coins * Multiplier.playerGetMultiplier(Player.getCurrent(), Multiplier.Type.Credits).amount);
+	}
+
+	/// <summary>
+	/// The multiplied coins plus what the premium credit doubler adds on the coins picked up.
+	/// </summary>
+	public static int getCoinsFinal()
+	{
+		float premium = Reward.getPremiumCreditMultiplier(Player.getCurrent());
+		return getCoinsMultiplied() + (int)(coins * (premium - 1f));
+	}
+
+	public static int getGalaxyNum()
+	{
+		GameSceneController gs = GameSceneController.find();
+		int perZone = gs != null ? gs.sectorController.sectorsPerZone : 1;
+		return sector / Mathf.Max(perZone, 1) + 1;
+	}
+
+	/// <summary>
+	/// Counts on the player's counter of that name and on this run's.
+	/// </summary>
+	public static void addToCounter(CounterJob.Type counter, int amount)
+	{
+		Player player = Player.getCurrent();
+		string key = counter.ToString();
+		player.setCounter(key, player.getCounter(key) + amount);
+		counters[counter] = getCounter(counter) + amount;
+	}
+
+	public static int getCounter(CounterJob.Type counter)
+	{
+		int value;
+		counters.TryGetValue(counter, out value);
+		return value;
+	}
+
+	public static void regenEnergy(float amount)
+	{
+		energy = Mathf.Min(maxEnergy, energy + amount);
+	}
+
+	public static void spendEnergy(float amount)
+	{
+		energy = Mathf.Max(0f, energy - amount);
+	}
+
+	public static void startPowerup(string powerupId, float duration)
+	{
+		powerups[powerupId] = Time.time + duration;
+	}
+
+	public static bool isPowerupActive(string powerupId)
+	{
+		return getPowerupRemaining(powerupId) > 0f;
+	}
+
+	public static float getPowerupRemaining(string powerupId)
+	{
+		float end;
+		return powerups.TryGetValue(powerupId, out end) ? Mathf.Max(0f, end - Time.time) : 0f;
+	}
+
+	public static void startBonus(Powerup.Type bonus, float duration)
+	{
+		bonuses[bonus] = Time.time + duration;
+	}
+
+	public static bool isBonusActive(Powerup.Type bonus)
+	{
+		float end;
+		return bonuses.TryGetValue(bonus, out end) && end > Time.time;
+	}
 }

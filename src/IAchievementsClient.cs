@@ -1,7 +1,6 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/*
+ * The platform's achievements: whether they can be unlocked now, and unlocking one.
+ */
 public interface IAchievementsClient
 {
 	bool canUnlockAchievement();

@@ -1,7 +1,7 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/*
+ * An ad network: shows an interstitial ad or its more-apps page, and tells AdManager.onAdHide when
+ * it closes.
+ */
 public interface IAdNetwork
 {
 	void showAd();

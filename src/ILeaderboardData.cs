@@ -1,6 +1,8 @@
-using System;
+/*
+ * Where LeaderboardManager gets its players and scores from, and posts new ones to: loads this
+ * week's and all-time boards, builds last week's snapshot, and says whether it can be used.
+ */
 using System.Collections.Generic;
-using UnityEngine;
 
 public interface ILeaderboardData
 {

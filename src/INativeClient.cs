@@ -1,6 +1,7 @@
+/*
+ * The device's own services: the store's rate page and local notifications.
+ */
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
 public interface INativeClient
 {

@@ -1,7 +1,6 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/*
+ * A second place that scores and distances are posted to, beside the game's own leaderboards.
+ */
 public interface ISecondaryLeaderboard
 {
 	void logScore(int amount);

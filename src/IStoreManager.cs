@@ -1,7 +1,7 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/*
+ * An in-app store: loads what is on sale, says whether and for how much an item can be bought,
+ * buys it for the current player and restores what the player already owns.
+ */
 public interface IStoreManager
 {
 	void initialize();

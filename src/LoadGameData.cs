@@ -1,5 +1,11 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
-public class LoadGameData : LoadTask { public override void process() { } }
+/*
+ * Load task that reads every game data table into memory.
+ */
+public class LoadGameData : LoadTask
+{
+	public override void process()
+	{
+		GameData.load();
+		complete = true;
+	}
+}

@@ -1,5 +1,17 @@
-using System;
-using System.Collections.Generic;
+/*
+ * The menu's sounds: a menu scene holds one MenuAudio, whose clips it hands to the buttons that
+ * play them through the static fields.
+ */
 using UnityEngine;
 
-public static class MenuAudio { public static AudioClip navigationButton; }
+public class MenuAudio : MonoBehaviour
+{
+	public static AudioClip navigationButton;
+
+	public AudioClip navigation;
+
+	void Awake()
+	{
+		navigationButton = navigation;
+	}
+}

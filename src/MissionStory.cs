@@ -1,8 +1,26 @@
-using System;
-using System.Collections.Generic;
+/*
+ * A story told with a mission, from the "missionStory" table: the character who tells it and the
+ * text key of its title. Its lines are in the Dialog file under "mission_" plus its id.
+ */
 using UnityEngine;
 
 public class MissionStory : GameData
 {
-	public MissionStory(string id, JSONObject obj) : base(id, obj) { }
+	public const string TYPE = "missionStory";
+
+	public string character;
+	public string title;
+
+	public MissionStory(string id, JSONObject obj) : base(id, obj)
+	{
+		character = JSONUtils.getString(obj, "character", string.Empty);
+		title = Loc.c(JSONUtils.getString(obj, "title", string.Empty));
+	}
+
+	/// GET METHODS
+
+	public static MissionStory get (string key)
+	{
+		return getData(TYPE, key) as MissionStory;
+	}
 }

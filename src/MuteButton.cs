@@ -18,6 +18,7 @@ public class MuteButton : MonoBehaviour {
 			GlobalState.audioEnabled = !GlobalState.audioEnabled;
 			Debug.Log ("Effects Enabled: " + GlobalState.audioEnabled);
 		}
+		GlobalState.saveSettings();
 		updateDisp();
 	}
 

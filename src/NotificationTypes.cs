@@ -1,5 +1,4 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/*
+ * The kinds of local notification that the platform client schedules (INativeClient.scheduleNotif).
+ */
 public enum NotificationTypes { }

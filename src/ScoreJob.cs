@@ -1,5 +1,22 @@
-using System;
-using System.Collections.Generic;
+/*
+ * A job measured by the score of the flight.
+ */
 using UnityEngine;
 
-public class ScoreJob : IJob { public string getTypeString() { throw new NotImplementedException(); } public float getGameProgress() { throw new NotImplementedException(); } public bool canAutoComplete() { throw new NotImplementedException(); } }
+public class ScoreJob : IJob
+{
+	public string getTypeString()
+	{
+		return "score";
+	}
+
+	public float getGameProgress()
+	{
+		return GameState.getScore();
+	}
+
+	public bool canAutoComplete()
+	{
+		return false;
+	}
+}

@@ -1,5 +1,22 @@
-using System;
-using System.Collections.Generic;
+/*
+ * A job measured by the sector the flight reached (the first sector is 0).
+ */
 using UnityEngine;
 
-public class SectorJob : IJob { public string getTypeString() { throw new NotImplementedException(); } public float getGameProgress() { throw new NotImplementedException(); } public bool canAutoComplete() { throw new NotImplementedException(); } }
+public class SectorJob : IJob
+{
+	public string getTypeString()
+	{
+		return "sector";
+	}
+
+	public float getGameProgress()
+	{
+		return GameState.sector;
+	}
+
+	public bool canAutoComplete()
+	{
+		return false;
+	}
+}

@@ -1,5 +1,22 @@
-using System;
-using System.Collections.Generic;
+/*
+ * A job measured by the number of flights: each flight counts as one.
+ */
 using UnityEngine;
 
-public class SessionJob : IJob { public string getTypeString() { throw new NotImplementedException(); } public float getGameProgress() { throw new NotImplementedException(); } public bool canAutoComplete() { throw new NotImplementedException(); } }
+public class SessionJob : IJob
+{
+	public string getTypeString()
+	{
+		return "session";
+	}
+
+	public float getGameProgress()
+	{
+		return 1f;
+	}
+
+	public bool canAutoComplete()
+	{
+		return false;
+	}
+}

@@ -1,10 +1,86 @@
-using System;
-using System.Collections.Generic;
+/*
+ * The player's ship. Each frame it finds the obstacles it touches (what the physics engine would
+ * report) and tells each one once, as OnTriggerEnter with the ship's collider: pickups are picked
+ * up (OnPickup), triggers fire themselves, and anything else hits the ship. A hit costs one health,
+ * spins the ship (OnCollide) and shakes the camera. It also takes cargo into the hold.
+ */
 using UnityEngine;
+using System.Collections.Generic;
 
 public class SpaceshipController : MonoBehaviour
 {
-	public void doCargoPickup(Cargo cargo) { }
-	public void removeCargo(Transform cargoTransform) { }
-	public void doDamage(Obstacle source) { }
+	public float hitRadius = 2f;
+	public float shakeTime = 0.4f;
+
+	private List<Obstacle> touching = new List<Obstacle>();
+
+	private void Update()
+	{
+		if (GameState.preflight || !GameState.alive)
+		{
+			return;
+		}
+		List<Obstacle> now = new List<Obstacle>();
+		foreach (Obstacle o in Obstacle.getActive())
+		{
+			if (Vector3.Distance(o.transform.position, transform.position) <= hitRadius)
+			{
+				now.Add(o);
+				if (!touching.Contains(o))
+				{
+					touch(o);
+				}
+			}
+		}
+		touching = now;
+	}
+
+	private void touch(Obstacle obstacle)
+	{
+		GameObject other = obstacle.gameObject;
+		other.SendMessage("OnTriggerEnter", collider, SendMessageOptions.DontRequireReceiver);
+		if (other.GetComponent<Pickup>() != null)
+		{
+			other.SendMessage("OnPickup", SendMessageOptions.DontRequireReceiver);
+		}
+		else if (other.GetComponent<ActionTrigger>() == null)
+		{
+			doDamage(obstacle);
+		}
+	}
+
+	/// <summary>
+	/// Takes the crate into the hold: the one on the path itself, or a new one when cargo is a
+	/// prefab.
+	/// </summary>
+	public void doCargoPickup(Cargo cargo)
+	{
+		CargoCrate crate = cargo.GetComponent<CargoCrate>();
+		if (!crate.gameObject.activeInHierarchy)
+		{
+			crate = Instantiate(crate) as CargoCrate;
+		}
+		CargoHolder.add(crate);
+	}
+
+	public void removeCargo(Transform cargoTransform)
+	{
+		throw new System.NotImplementedException();
+	}
+
+	public void doDamage(Obstacle source)
+	{
+		if (!GameState.alive)
+		{
+			return;
+		}
+		GameState.health = Mathf.Max(0f, GameState.health - 1f);
+		Debug.Log("Ship hit by " + (source != null ? source.name : "a blast") + ", health " + GameState.health);
+		SendMessage("OnCollide", SendMessageOptions.DontRequireReceiver);
+		Shake shake = GameSceneController.find().player.gameCamera.theCamera.GetComponent<Shake>();
+		if (shake != null)
+		{
+			shake.doShake(shakeTime);
+		}
+	}
 }

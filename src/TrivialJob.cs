@@ -1,5 +1,22 @@
-using System;
-using System.Collections.Generic;
+/*
+ * A job that any flight does: a flight counts as one, and the job completes at the next check.
+ */
 using UnityEngine;
 
-public class TrivialJob : IJob { public string getTypeString() { throw new NotImplementedException(); } public float getGameProgress() { throw new NotImplementedException(); } public bool canAutoComplete() { throw new NotImplementedException(); } }
+public class TrivialJob : IJob
+{
+	public string getTypeString()
+	{
+		return "trivial";
+	}
+
+	public float getGameProgress()
+	{
+		return 1f;
+	}
+
+	public bool canAutoComplete()
+	{
+		return true;
+	}
+}

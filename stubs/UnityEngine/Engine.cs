@@ -301,6 +301,7 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(source.name);
             go.tag = source.tag;
+            go.layer = source.layer;
             go.SetActive(source.activeSelf);
             if (parent != null) go.transform.parent = parent;
             go.transform.localPosition = source.transform.localPosition;

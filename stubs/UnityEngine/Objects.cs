@@ -101,6 +101,7 @@ namespace UnityEngine
         }
 
         public string tag { get; set; } = "Untagged";
+        public int layer { get; set; }
         public Transform transform { get { return ownTransform; } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }

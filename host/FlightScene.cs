@@ -1,0 +1,311 @@
+/*
+ * Builders of the flight scene and of the segment scenes, standing in for the Unity scenes: they
+ * make the objects the scenes held, with the components and inspector values the scripts expect.
+ * The flight scene is the root GameSceneController with the player's ship rig, the sector, mission
+ * and segment controllers, the backdrop, the obstacle scheduler, the prefab list and the HUD
+ * (the UI base panel once the flight starts). Each row of the segment table gets a scene of its own name: a
+ * LevelSegment with a straight Spline path and a GeneratorConfig. Prefabs (the master path,
+ * obstacles, pickups, powerups, shots, dialogs) are made once after each engine reset.
+ */
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	public const string FLIGHT = "Flight";
+	const string START_SEGMENT = "seg_start";
+	const string DEFAULT_SEGMENT = "seg_open";
+	const float SEGMENT_LENGTH = 200f;
+	const int SEGMENT_NODES = 5;
+
+	static GameObject prefabMarker;
+	static MasterPath masterPathPrefab;
+	static Obstacle asteroidPrefab, coinPrefab;
+	static Obstacle[] powerupPrefabs;
+	static Projectile shotPrefab, superShotPrefab;
+	static PauseMenu pauseMenuPrefab;
+	static ContinueDialog continueDialogPrefab;
+	static OkDialog okDialogPrefab;
+	static ImpulseBuyDialog impulseBuyDialogPrefab;
+	static RateUsDialog rateUsDialogPrefab;
+	static GameObject hitTextPrefab;
+
+	public static void registerFlight()
+	{
+		Engine.registerScene(FLIGHT, buildFlight);
+		TextAsset table = Resources.Load("Data/segment", typeof(TextAsset)) as TextAsset;
+		JSONObject rows = new JSONObject(table.text);
+		foreach (string key in rows.keys)
+		{
+			string scene = rows[key]["scene"].str;
+			bool start = key == START_SEGMENT;
+			Engine.registerScene(scene, () => buildSegment(scene, start));
+		}
+	}
+
+	static void buildFlight()
+	{
+		makePrefabs();
+		GameObject root = new GameObject("GameScene");
+		root.SetActive(false);
+		GameSceneController gs = root.AddComponent<GameSceneController>();
+		gs.player = buildPlayer(root);
+		gs.sectorController = node(root, "Sectors").AddComponent<SectorController>();
+		gs.missionController = node(root, "Missions").AddComponent<MissionController>();
+
+		SegmentController segments = node(root, "Segments").AddComponent<SegmentController>();
+		segments.masterPathPrefab = masterPathPrefab;
+		segments.startSegments = new string[] { START_SEGMENT };
+		segments.defaultSegment = DEFAULT_SEGMENT;
+		gs.segmentController = segments;
+
+		GameObject backdrop = node(root, "Backdrop");
+		gs.backgroundController = backdrop.AddComponent<BackgroundController>();
+		Background background = backdrop.AddComponent<Background>();
+		background.backgroundCamera = node(backdrop, "BackgroundCamera");
+		background.backgroundCamera.AddComponent<Camera>();
+		background.preflightRotation = new Vector3(0f, 2f, 0f);
+
+		gs.obstacleScheduler = node(root, "Scheduler").AddComponent<ObstacleScheduler>();
+		gs.obstacleScheduler.obstacles = new ScheduledObstacle[0];
+
+		PrefabDefines defines = node(root, "PrefabDefines").AddComponent<PrefabDefines>();
+		defines.okDialog = okDialogPrefab;
+		defines.impulseBuyDialog = impulseBuyDialogPrefab;
+		defines.rateUsDialog = rateUsDialogPrefab;
+		defines.powerups = powerupPrefabs;
+
+		gs.hud = buildHud(root);
+		gs.continueDialog = continueDialogPrefab;
+		root.SetActive(true);
+	}
+
+	// The ship rig: the path follower on the root, the camera behind, the controls that move the
+	// ship across the lanes, and the ship with its movement, weapon and afterburner.
+	static PlayerController buildPlayer(GameObject root)
+	{
+		GameObject rig = node(root, "Player");
+		PlayerController player = rig.AddComponent<PlayerController>();
+		player.pathFollower = rig.AddComponent<PathFollower>();
+		player.pathFollower.notifyPath = true;
+		player.pathFollower.noCleanup = true;
+		player.pathFollower.accelerator = rig.AddComponent<PlayerAccelerator>();
+
+		GameObject cameraRig = node(rig, "GameCamera");
+		cameraRig.transform.localPosition = new Vector3(0f, 3f, -12f);
+		player.gameCamera = cameraRig.AddComponent<GameCamera>();
+		GameObject lens = node(cameraRig, "Camera");
+		player.gameCamera.theCamera = lens.AddComponent<Camera>();
+		lens.AddComponent<Shake>();
+		node(lens, "Tunnel").AddComponent<HyperspaceTunnel>();
+
+		GameObject controls = node(rig, "Controls");
+		player.controls = controls.AddComponent<TouchControls>();
+		player.controls.gameCamera = player.gameCamera;
+		player.controls.sensitivity = 30f;
+
+		GameObject ship = node(controls, "Spaceship");
+		ship.tag = "SpaceshipController";
+		ship.AddComponent<BoxCollider>();
+		player.spaceship = ship.AddComponent<SpaceshipController>();
+		player.movement = ship.AddComponent<SpaceshipMovement>();
+		player.afterburner = ship.AddComponent<Afterburner>();
+		player.weapon = ship.AddComponent<Weapon>();
+		player.weapon.projectile = shotPrefab;
+		player.weapon.superProjectile = superShotPrefab;
+		player.weapon.projectiles = new Projectile[] { shotPrefab };
+		player.weapon.projectileLevels = new float[] { float.MaxValue };
+		player.weapon.firingTarget = node(rig, "FiringTarget");
+		player.weapon.firingTarget.transform.localPosition = new Vector3(0f, 0f, 40f);
+
+		GameObject lines = node(rig, "SpeedLines");
+		SpeedToggle toggle = lines.AddComponent<SpeedToggle>();
+		toggle.objects = new GameObject[] { node(lines, "Lines") };
+		toggle.speeds = new float[] { 0f };
+		return player;
+	}
+
+	// The HUD; it becomes the UI base panel that dialogs open on when the flight starts.
+	static GameObject buildHud(GameObject root)
+	{
+		GameObject hud = node(root, "HUD");
+		hud.AddComponent<GameHUD>();
+		label(hud, "Distance").gameObject.AddComponent<DistanceText>();
+		label(hud, "Score").gameObject.AddComponent<ScoreText>();
+		label(hud, "Coins").gameObject.AddComponent<CoinText>();
+		label(hud, "Multiplier").gameObject.AddComponent<ScoreMultiplierText>();
+		label(hud, "Message").gameObject.AddComponent<Message>();
+		node(hud, "Widgets").AddComponent<HUDWidgetHolder>();
+
+		HealthBar health = node(hud, "Health").AddComponent<HealthBar>();
+		health.healthText = label(health.gameObject, "Text");
+		health.finalFantasyText = hitTextPrefab;
+
+		GameObject left = node(hud, "Left");
+		GameObject right = node(hud, "Right");
+		GameObject pause = node(right, "Pause");
+		pause.AddComponent<PauseButton>().pauseMenu = pauseMenuPrefab;
+		pause.AddComponent<LeftyMode>().oppositeSide = left.transform;
+
+		UILabel fps = label(hud, "FPS");
+		fps.gameObject.AddComponent<HUDFPS>().text = fps;
+		UILabel touches = label(hud, "TouchDebug");
+		touches.gameObject.AddComponent<TouchDebugLog>().text = touches;
+		node(hud, "PlayerMarker").AddComponent<FollowPlayer>();
+		GameObject intro = node(hud, "Intro");
+		intro.AddComponent<FlightStartTween>().tween = intro.AddComponent<UIPlayTween>();
+		TweenPosition slide = intro.AddComponent<TweenPosition>();
+		slide.from = new Vector3(0f, 200f, 0f);
+		return hud;
+	}
+
+	// A segment: a straight path of SEGMENT_LENGTH with its generator config, one obstacle set per
+	// sector, each denser than the one before. The start segment keeps the middle lane safe.
+	static void buildSegment(string scene, bool start)
+	{
+		makePrefabs();
+		GameObject root = new GameObject(scene);
+		root.SetActive(false);
+		LevelSegment segment = root.AddComponent<LevelSegment>();
+		GameObject path = node(root, "Path");
+		segment.path = path.AddComponent<Spline>();
+		for (int i = 0; i < SEGMENT_NODES; i++)
+		{
+			GameObject n = segment.path.AddSplineNode();
+			n.transform.localPosition = new Vector3(0f, 0f, i * SEGMENT_LENGTH / (SEGMENT_NODES - 1));
+		}
+		GeneratorConfig conf = path.AddComponent<GeneratorConfig>();
+		conf.rotations = segment.rotations;
+		conf.fixSafeLane = start;
+		conf.fixedSafeLaneNumber = 0;
+		conf.obstacleSets = new ObstacleSet[4];
+		for (int i = 0; i < conf.obstacleSets.Length; i++)
+		{
+			ObstacleSet set = new ObstacleSet();
+			set.obstacles = new Obstacle[] { asteroidPrefab };
+			set.scorePickups = new Obstacle[] { coinPrefab };
+			set.fillChance = 0.15f + 0.05f * i;
+			conf.obstacleSets[i] = set;
+		}
+		segment.generatorConfig = conf;
+		root.SetActive(true);
+	}
+
+	static void makePrefabs()
+	{
+		if (prefabMarker)
+		{
+			return;
+		}
+		prefabMarker = Engine.prefab(new GameObject("Prefabs"));
+
+		GameObject mp = prefab("MasterPath");
+		masterPathPrefab = mp.AddComponent<MasterPath>();
+		masterPathPrefab.path = mp.AddComponent<Spline>();
+		masterPathPrefab.generator = mp.AddComponent<ObstacleGenerator>();
+		masterPathPrefab.generator.path = masterPathPrefab;
+
+		GameObject healthBar = prefab("DestructableHealthBar");
+		healthBar.AddComponent<PooledObject>();
+		healthBar.AddComponent<DestructableHealthBar>().healthBar = node(healthBar, "Fill").AddComponent<UISprite>();
+
+		asteroidPrefab = obstacle("Asteroid", 2f, 6f);
+		Destructable rock = asteroidPrefab.gameObject.AddComponent<Destructable>();
+		rock.healthBar = healthBar.GetComponent<DestructableHealthBar>();
+		asteroidPrefab.gameObject.AddComponent<SimpleSpinning>().yRotationSpeed = 30f;
+
+		coinPrefab = obstacle("Coin", 0.5f, 0.5f);
+		pickup(coinPrefab, string.Empty, 1, 10);
+		coinPrefab.gameObject.AddComponent<SimpleSpinning>().zRotationSpeed = 90f;
+
+		List<Obstacle> powerups = new List<Obstacle>();
+		foreach (string key in GameData.getKeys("powerup"))
+		{
+			Obstacle p = obstacle("Powerup_" + key, 2f, 2f);
+			pickup(p, key, 0, 50);
+			powerups.Add(p);
+		}
+		powerupPrefabs = powerups.ToArray();
+
+		shotPrefab = prefab("Shot").AddComponent<Projectile>();
+		shotPrefab.gameObject.AddComponent<PooledObject>();
+		superShotPrefab = prefab("SuperShot").AddComponent<Projectile>();
+		superShotPrefab.gameObject.AddComponent<PooledObject>();
+
+		hitTextPrefab = prefab("HitText");
+		hitTextPrefab.AddComponent<UILabel>().text = "-1";
+		hitTextPrefab.AddComponent<HUDWidget>();
+
+		makeDialogs();
+	}
+
+	static void makeDialogs()
+	{
+		pauseMenuPrefab = prefab("PauseMenu").AddComponent<PauseMenu>();
+		node(pauseMenuPrefab.gameObject, "Resume").AddComponent<UnpauseButton>().pauseMenu = pauseMenuPrefab;
+		node(pauseMenuPrefab.gameObject, "EndRun").AddComponent<EndRunButton>();
+
+		continueDialogPrefab = prefab("ContinueDialog").AddComponent<ContinueDialog>();
+		GameObject dialog = continueDialogPrefab.gameObject;
+		continueDialogPrefab.countdownBar = node(dialog, "Bar").AddComponent<UISprite>();
+		continueDialogPrefab.countdownLabel = label(dialog, "Countdown");
+		continueDialogPrefab.tutorialContainer = node(dialog, "Tutorial");
+		continueDialogPrefab.barColor1 = Color.red;
+		continueDialogPrefab.barColor2 = Color.green;
+		ContinueButton button = node(dialog, "Continue").AddComponent<ContinueButton>();
+		button.costText = label(button.gameObject, "Cost");
+		button.continueDialog = continueDialogPrefab;
+
+		okDialogPrefab = prefab("OkDialog").AddComponent<OkDialog>();
+		okDialogPrefab.text = label(okDialogPrefab.gameObject, "Text");
+		okDialogPrefab.button = label(okDialogPrefab.gameObject, "Button");
+
+		impulseBuyDialogPrefab = prefab("ImpulseBuyDialog").AddComponent<ImpulseBuyDialog>();
+		impulseBuyDialogPrefab.title = label(impulseBuyDialogPrefab.gameObject, "Title");
+		impulseBuyDialogPrefab.text = label(impulseBuyDialogPrefab.gameObject, "Text");
+		impulseBuyDialogPrefab.buttonOk = node(impulseBuyDialogPrefab.gameObject, "Buy").AddComponent<CallbackButton>();
+
+		rateUsDialogPrefab = prefab("RateUsDialog").AddComponent<RateUsDialog>();
+		rateUsDialogPrefab.buttonOk = node(rateUsDialogPrefab.gameObject, "Rate").AddComponent<CallbackButton>();
+		rateUsDialogPrefab.buttonNever = node(rateUsDialogPrefab.gameObject, "Never").AddComponent<CallbackButton>();
+	}
+
+	static Obstacle obstacle(string name, float lead, float tail)
+	{
+		GameObject go = prefab(name);
+		Obstacle o = go.AddComponent<Obstacle>();
+		o.leadBuffer = lead;
+		o.tailBuffer = tail;
+		go.AddComponent<PooledObject>().poolName = name;
+		return o;
+	}
+
+	static void pickup(Obstacle o, string powerupId, int coins, int score)
+	{
+		Pickup p = o.gameObject.AddComponent<Pickup>();
+		p.powerupId = powerupId;
+		p.coinValue = coins;
+		p.scoreValue = score;
+	}
+
+	// A prefab asset: inactive and outside the scene until instantiated.
+	static GameObject prefab(string name)
+	{
+		GameObject go = Engine.prefab(new GameObject(name));
+		return go;
+	}
+
+	// A child object, parented before any component is added so that nothing wakes early.
+	static GameObject node(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	static UILabel label(GameObject parent, string name)
+	{
+		return node(parent, name).AddComponent<UILabel>();
+	}
+}

@@ -1,0 +1,253 @@
+// Flight events: pickups and powerups, cargo, weapons, and the scripted events along the path.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FlightEventsTests
+{
+	// Boots with the intro done and the given crew hired, and presses play.
+	static GameSceneController startFlight(params string[] crew)
+	{
+		TestGame.boot();
+		Player player = Player.getCurrent();
+		player.removeTutorial(Tutorials.getIntroMission());
+		foreach (string id in crew)
+		{
+			player.setCredits(CrewMember.get(id).hireCost);
+			Assert.True(CrewMember.get(id).playerHire(player));
+		}
+		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
+		Assert.True(Engine.runUntil(() => !GameState.preflight, 30f));
+		return GameSceneController.find();
+	}
+
+	// An object on the path that the ship touches in the next frames.
+	static T atShip<T>(GameSceneController gs, params System.Type[] parts) where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.AddComponent<Obstacle>();
+		foreach (System.Type part in parts) go.AddComponent(part);
+		go.transform.parent = gs.player.spaceship.transform;
+		go.transform.localPosition = Vector3.zero;
+		return go.GetComponent<T>() ?? go.AddComponent<T>();
+	}
+
+	static void noErrors()
+	{
+		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
+	}
+
+	static UILabel label(string name)
+	{
+		return new GameObject(name).AddComponent<UILabel>();
+		noErrors();
+	}
+
+	[Fact]
+	public void PickupsAddCoinsAndScoreAndACrewPowerupRunsItsTime()
+	{
+		GameSceneController gs = startFlight("engineer");
+		int coins = GameState.getCoins();
+		Pickup coin = atShip<Pickup>(gs);
+		coin.powerupId = string.Empty;
+		Engine.run(0.2f);
+		Assert.Equal(coins + 1, GameState.getCoins());
+		float multiplier = Multiplier.playerGetMultiplier(Player.getCurrent(), Multiplier.Type.Credits).amount;
+		Assert.Equal((int)(GameState.getCoins() * multiplier), GameState.getCoinsMultiplied());
+
+		Obstacle powerup = PrefabDefines.instance.getActivePowerups().Single();
+		Assert.Equal("recharge", powerup.GetComponent<Pickup>().powerupId);
+		PowerupDisplay display = new GameObject("Display").AddComponent<PowerupDisplay>();
+		display.background = display.gameObject.AddComponent<UISprite>();
+		display.progressbar = new GameObject("Bar").AddComponent<UISprite>();
+		display.setPowerup(Powerup.get("recharge"));
+		GameState.spendEnergy(5f);
+		Obstacle picked = Object.Instantiate(powerup) as Obstacle;
+		picked.transform.position = gs.player.spaceship.transform.position;
+		Engine.run(0.2f);
+		Assert.True(GameState.isBonusActive(Powerup.Type.EnergyRecharge));
+		Assert.Equal(GameState.maxEnergy, GameState.energy);
+		Assert.Equal("engineer", Transmission.getCurrentLocale());
+		Assert.Contains(Transmission.getCurrentMessage(), new[] { "Energy flowing!", "Recharging now." });
+		Assert.InRange(display.progressbar.fillAmount, 0.9f, 1f);
+		Engine.run(5f);
+		Assert.False(GameState.isBonusActive(Powerup.Type.EnergyRecharge));
+		Assert.Equal(0f, display.progressbar.fillAmount);
+		Assert.Equal("", Transmission.getCurrentLocale());
+		noErrors();
+	}
+
+	[Fact]
+	public void CratesFillTheHoldUpToItsRoomAndDeliveringSellsThemForCredits()
+	{
+		GameSceneController gs = startFlight();
+		UILabel warning = label("Warning");
+		warning.gameObject.AddComponent<WarningText>();
+		CargoHolder holder = new GameObject("Cargo").AddComponent<CargoHolder>();
+		holder.sampleCrate1 = new GameObject("S1");
+		holder.sampleCrate2 = new GameObject("S2");
+		holder.sampleCrate3 = new GameObject("S3");
+		holder.inventorySlot = Engine.prefab(new GameObject("Slot")).AddComponent<CargoInventorySlot>();
+		CargoWidget widget = holder.gameObject.AddComponent<CargoWidget>();
+		widget.cargoAmount = label("Amount");
+		widget.slidingBackground = new GameObject("Back");
+		Engine.step();
+		holder.SendMessage("FlightStart");
+
+		CargoSellEffect effect = Engine.prefab(new GameObject("Sold")).AddComponent<CargoSellEffect>();
+		effect.valueText = effect.gameObject.AddComponent<UILabel>();
+		effect.gameObject.AddComponent<Effect>();
+		for (int i = 0; i < GameState.maxCargo + 1; i++)
+		{
+			CargoCrate crate = atShip<CargoCrate>(gs, typeof(ActionTrigger));
+			crate.sellEffect = effect;
+			crate.gameObject.AddComponent<PickupCargoAction>().cargo = crate;
+			Engine.run(0.1f);
+		}
+		Assert.Equal(4, CargoHolder.getAmount());
+		Assert.Equal("4/4", widget.cargoAmount.text);
+		Assert.Equal(LayerMask.NameToLayer("HUD"), holder.GetComponentsInChildren<CargoCrate>()[0].gameObject.layer);
+		Assert.Equal("Cargo hold full!", warning.text);
+		Assert.True(warning.enabled);
+
+		int credits = Player.getCurrent().getCredits();
+		atShip<DeliverCargoAction>(gs, typeof(ActionTrigger));
+		Engine.run(2f);
+		Assert.Equal(0, CargoHolder.getAmount());
+		Assert.Equal(credits + 400, Player.getCurrent().getCredits());
+		Assert.Equal(4, GameState.getCounter(CounterJob.Type.deliver_cargo));
+		Assert.Equal("+100", Object.FindObjectOfType<CargoSellEffect>().valueText.text);
+		noErrors();
+	}
+
+	[Fact]
+	public void HeldFireShootsWhileEnergyLastsAndBreaksTheEnemyAndAMineExplodes()
+	{
+		GameSceneController gs = startFlight();
+		label("Warning").gameObject.AddComponent<WarningText>();
+		EnergyBar bar = new GameObject("Energy").AddComponent<EnergyBar>();
+		bar.grid = bar.gameObject.AddComponent<UIGrid>();
+		for (int i = 0; i < 10; i++) new GameObject("Tick").AddComponent<UISprite>().transform.parent = bar.transform;
+		Transform ship = gs.player.spaceship.transform;
+		EnemyShip enemy = new GameObject("Enemy").AddComponent<EnemyShip>();
+		enemy.gameObject.AddComponent<Obstacle>();
+		Destructable hull = enemy.gameObject.AddComponent<Destructable>();
+		enemy.gameObject.AddComponent<PathFollower>().moving = false;
+		enemy.transform.position = ship.position + new Vector3(0f, 0f, 25f);
+		Engine.step();
+		Assert.Equal(enemy, EnemyShip.activeEnemy);
+
+		Input.setMouse(true, new Vector3(360f, 640f, 0f));
+		Assert.True(Engine.runUntil(() => hull.getHealth() == 0f, 3f));
+		Assert.Null(EnemyShip.activeEnemy);
+		Assert.True(Engine.runUntil(() => GameState.energy < 1f, 5f));
+		Assert.Equal("Low energy!", Object.FindObjectOfType<WarningText>().GetComponent<UILabel>().text);
+		Input.setMouse(false, Vector3.zero);
+		Engine.run(1.5f);
+		Assert.True(GameState.energy > 2f);
+		Time.timeScale = 0f;
+		Engine.step();
+		Assert.Equal((int)GameState.energy, bar.GetComponentsInChildren<UISprite>().Count(t => t.alpha == 1f));
+		Time.timeScale = 1f;
+
+		ProxyMine mine = atShip<ProxyMine>(gs, typeof(ActionTrigger));
+		mine.explosion = Engine.prefab(new GameObject("Blast")).AddComponent<Effect>();
+		mine.explosion.gameObject.AddComponent<PooledObject>();
+		Engine.run(2.5f);
+		Assert.Contains(Engine.log, l => l.StartsWith("Ship hit by ProxyMine"));
+		Assert.False(mine);
+		Assert.NotNull(Object.FindObjectOfType<Effect>());
+		noErrors();
+	}
+
+	[Fact]
+	public void AnEnemyEscapesWithTheMissionsLineOfFailure()
+	{
+		GameSceneController gs = startFlight();
+		EnemyShip enemy = new GameObject("Enemy").AddComponent<EnemyShip>();
+		PathFollower follower = enemy.gameObject.AddComponent<PathFollower>();
+		follower.moving = false;
+		EnemyEscapeAction escape = new GameObject("Escape").AddComponent<EnemyEscapeAction>();
+		escape.escapePath = new GameObject("EscapePath").AddComponent<Spline>();
+		escape.escapePath.AddSplineNode();
+		escape.escapePath.AddSplineNode().transform.localPosition = new Vector3(0f, 50f, 0f);
+		Engine.step();
+		string story = gs.missionController.getGenerationStory();
+
+		escape.Trigger();
+		Assert.Null(EnemyShip.activeEnemy);
+		Assert.Equal(MissionStory.get(story).character, Transmission.getCurrentLocale());
+		Assert.Equal(Dialog.d("mission_" + story, "fail"), Transmission.getCurrentMessage());
+		Assert.True(Engine.runUntil(() => !enemy, 10f));
+		noErrors();
+	}
+
+	[Fact]
+	public void PathEventsAndChainStepsRunTheirActions()
+	{
+		GameSceneController gs = startFlight();
+		GlobalState.audioEnabled = true;
+		UILabel message = label("Message");
+		message.gameObject.AddComponent<Message>();
+		SectorMessage sector = new GameObject("Sector").AddComponent<SectorMessage>();
+		sector.zoneName = label("Zone");
+		sector.galaxyNumber = label("Galaxy");
+		ToggledHUDElement energy = new GameObject("EnergyHud").AddComponent<ToggledHUDElement>();
+		energy.toggleName = "energy";
+		Engine.step();
+
+		GameObject other = new GameObject("Other");
+		PlaySoundAction sound = other.AddComponent<PlaySoundAction>();
+		sound.soundClip = new AudioClip();
+		sound.soundClip.name = "Beep";
+		other.AddComponent<RewardAction>().scoreValue = 50;
+		ActionTrigger trigger = atShip<ActionTrigger>(gs, typeof(ZoneNameAction), typeof(AfterburnAction), typeof(ToggleHUDAction), typeof(LockControlsAction));
+		trigger.gameObject.AddComponent<MessageAction>().message = "hud_paused";
+		CharacterDialogAction dialog = trigger.gameObject.AddComponent<CharacterDialogAction>();
+		dialog.character = "captain";
+		dialog.dialog = "greeting";
+		trigger.GetComponent<AfterburnAction>().afterburnerEnabled = true;
+		trigger.GetComponent<ToggleHUDAction>().toggleName = "energy";
+		trigger.GetComponent<LockControlsAction>().enableShooting = false;
+		trigger.gameObject.AddComponent<TriggerOtherAction>().target = other;
+		Engine.run(0.2f);
+		Assert.True(message.enabled);
+		Assert.Equal("Paused", message.text);
+		Assert.Equal(Backdrop.get(gs.backgroundController.getBackdrop()).name, sector.zoneName.text);
+		Assert.Equal(GameState.getGalaxyNum().ToString(), sector.galaxyNumber.text);
+		Assert.True(sector.zoneName.enabled);
+		Assert.Equal("Stay sharp out there.", Transmission.getCurrentMessage());
+		Assert.Equal(8f, GameState.speedBoost);
+		Assert.Equal(GameState.speed + 8f, gs.player.pathFollower.speed);
+		Assert.False(energy.gameObject.activeSelf);
+		Assert.False(Weapon.shootingEnabled);
+		Assert.Equal(1, GameState.getCoins());
+		Assert.True(Object.FindObjectOfType<AudioSource>().isPlaying);
+		Engine.run(3.5f);
+		Assert.False(sector.zoneName.enabled);
+
+		// a chain: the first step, its delay, an inactive step passed over, the last step
+		TriggerChain[] steps = new TriggerChain[3];
+		for (int i = 0; i < steps.Length; i++)
+		{
+			steps[i] = new GameObject("Step" + i).AddComponent<TriggerChain>();
+			if (i > 0) steps[i - 1].nextStep = steps[i];
+		}
+		steps[0].gameObject.AddComponent<HyperspaceAction>();
+		steps[1].gameObject.AddComponent<AfterburnAction>();
+		steps[2].gameObject.AddComponent<HyperspaceAction>().action = HyperspaceAction.Action.exitHyperspace;
+		steps[0].delay = 1f;
+		steps[1].stepActive = false;
+		ChainSequence sequence = new GameObject("Sequence").AddComponent<ChainSequence>();
+		sequence.chainStart = steps[0];
+		sequence.Begin();
+		Engine.run(0.5f);
+		Assert.True(HyperspaceTunnel.inHyperspace);
+		Assert.False(steps[2].triggered);
+		Engine.run(1f);
+		Assert.True(steps[2].triggered);
+		Assert.False(HyperspaceTunnel.inHyperspace);
+		Assert.Equal(8f, GameState.speedBoost);
+		noErrors();
+	}
+}

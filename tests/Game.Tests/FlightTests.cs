@@ -1,0 +1,124 @@
+// Flight: start and fly a run; obstacles and damage to the end of the run; pause, continue and end.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FlightTests
+{
+	// Boots to the menu with the intro done and presses play: the boot runs again into the flight.
+	static GameSceneController startFlight()
+	{
+		TestGame.boot();
+		Random.seed = 7;
+		Player.getCurrent().removeTutorial(Tutorials.getIntroMission());
+		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
+		Assert.True(Engine.runUntil(() => !GameState.preflight, 30f));
+		return GameSceneController.find();
+	}
+
+	static void swipe(float dx)
+	{
+		Vector2 from = new Vector2(360f, 640f);
+		Input.setTouches(new Touch(1, from, TouchPhase.Began));
+		Engine.step();
+		Input.setTouches(new Touch(1, new Vector2(from.x + dx, from.y), TouchPhase.Moved));
+		Engine.step();
+		Input.setTouches(new Touch(1, new Vector2(from.x + dx, from.y), TouchPhase.Ended));
+		Engine.step();
+		Input.setTouches();
+	}
+
+	static void click<T>() where T : Component
+	{
+		Object.FindObjectOfType<T>().SendMessage("OnClick");
+	}
+
+	// The run is over when the score screen has been loaded.
+	static bool ended()
+	{
+		return Engine.loadedLevel == Scenes.SCORE_MENU;
+	}
+
+	[Fact]
+	public void PlayStartsARunThatFliesThroughSegmentsAndChangesLanes()
+	{
+		GameSceneController gs = startFlight();
+		GameState.health = 100f; // no crash ends this run
+		PlayerController player = gs.player;
+		Assert.Equal(0, player.controls.getCurrentLane());
+
+		swipe(200f);
+		Engine.run(0.5f);
+		Assert.Equal(4f, player.controls.transform.localPosition.x, 1);
+		swipe(-200f);
+		swipe(-200f);
+		Engine.run(0.5f);
+		Assert.Equal(-4f, player.controls.transform.localPosition.x, 1);
+
+		Engine.run(12f);
+		Assert.True(GameState.distance > 400f);
+		Assert.True(GameState.getScore() > 0);
+		Assert.True(Engine.log.Count(l => l.StartsWith("Loading: ")) >= 4);
+		Assert.True(gs.segmentController.getTravelingPath().getLength() > 600f);
+		Assert.Equal(GameState.getScore().ToString(), Object.FindObjectOfType<ScoreText>().GetComponent<UILabel>().text);
+		int parsecs = (int)(GameState.distance * Constants.getFloat("distanceScale"));
+		Assert.Contains(parsecs.ToString(), Object.FindObjectOfType<DistanceText>().GetComponent<UILabel>().text);
+
+		GlobalState.leftyMode = true;
+		Engine.step();
+		Assert.Equal("Left", Object.FindObjectOfType<PauseButton>().transform.parent.name);
+		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
+	}
+
+	[Fact]
+	public void ObstaclesInTheLaneCostHealthUntilTheShipIsDisabledAndTheRunEnds()
+	{
+		GameSceneController gs = startFlight();
+		Engine.run(1f);
+		Assert.Contains(Obstacle.getActive(), o => o.GetComponent<Destructable>() != null);
+
+		Assert.True(Engine.runUntil(() => GameState.health < 3f, 60f));
+		Assert.True(Engine.runUntil(() => !GameState.alive, 120f));
+		Assert.Equal(0f, GameState.health);
+		Assert.True(gs.player.movement.disabled);
+		Assert.True(Engine.runUntil(ended, 5f));
+	}
+
+	[Fact]
+	public void PauseStopsTheRunAndAContinueForPremiumRestoresTheShip()
+	{
+		GameSceneController gs = startFlight();
+		Engine.run(1f);
+		click<PauseButton>();
+		Engine.run(1f);
+		float distance = GameState.distance;
+		Engine.run(1f);
+		Assert.True(gs.isPaused());
+		Assert.Equal(distance, GameState.distance);
+		click<UnpauseButton>();
+		Engine.run(1f);
+		Assert.False(gs.isPaused());
+		Assert.True(GameState.distance > distance);
+
+		Player player = Player.getCurrent();
+		Tutorials.triggerHook(Tutorials.Hook.cargo, player);
+		Tutorials.triggerHook(Tutorials.Hook.shields, player);
+		Tutorials.triggerHook(Tutorials.Hook.crew, player);
+		player.setPremium(5);
+		GameState.health = 0f;
+		Assert.True(Engine.runUntil(() => Object.FindObjectOfType<ContinueDialog>() != null, 5f));
+		Assert.False(GameState.alive);
+		click<ContinueButton>();
+		Engine.step();
+		Assert.True(GameState.alive);
+		Assert.Equal(3f, GameState.health);
+		Assert.Equal(3, player.getPremium());
+		Assert.Equal(4, GameState.getContinueCost());
+
+		click<PauseButton>();
+		Engine.run(0.5f);
+		click<EndRunButton>();
+		Engine.step();
+		Assert.True(ended());
+	}
+}

@@ -1,0 +1,191 @@
+/*
+ * The store, ads, rate us and notifications (J18, J19), each from a booted game. Billing answers
+ * unpaid; only the paid-purchase test makes it pay, through the stand-in's test hook.
+ */
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StoreTests
+{
+	// Hears what the store tells the screens.
+	class Heard : MonoBehaviour
+	{
+		public List<string> messages = new List<string>();
+		void OnPurchase() { messages.Add("OnPurchase"); }
+		void UpdatePanel() { messages.Add("UpdatePanel"); }
+	}
+
+	static GameObject menu()
+	{
+		return GameObject.FindGameObjectWithTag("UIBasePanel");
+	}
+
+	static T under<T>(GameObject parent) where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.transform.parent = parent.transform;
+		return go.AddComponent<T>();
+	}
+
+	static ResponseModal waitingModal()
+	{
+		GameObject go = new GameObject("ResponseModal");
+		go.SetActive(false);
+		ResponseModal modal = go.AddComponent<ResponseModal>();
+		modal.content = under<UILabel>(go).gameObject;
+		go.SetActive(true);
+		return modal;
+	}
+
+	[Fact]
+	public void TheStoreListsEverySaleItemWithItsPrice()
+	{
+		TestGame.boot();
+
+		IStoreManager store = GlobalState.storeManager;
+		Assert.True(store.isLoaded());
+		foreach (string key in SaleItem.getAllKeys())
+		{
+			SaleItem item = SaleItem.get(key);
+			Assert.True(store.canBuy(item), key);
+			Assert.Equal(item.cost.ToString("C"), store.getCost(item));
+		}
+	}
+
+	[Fact]
+	public void AShortfallOffersTheSmallestPackageWhoseBuyingIsUnpaidOrSaysNoneIsBigEnough()
+	{
+		TestGame.boot();
+		Player player = Player.getCurrent();
+		int credits = player.getCredits();
+		ResponseModal modal = waitingModal();
+
+		Assert.False(Economy.impulseCheckCredits(player, credits + 500));
+		ImpulseBuyDialog dialog = Object.FindObjectOfType<ImpulseBuyDialog>();
+		Assert.Contains("1000", dialog.text.text);
+		Assert.Contains(GlobalState.storeManager.getCost(SaleItem.get("credits_small")), dialog.text.text);
+		Engine.step();
+		dialog.buttonOk.SendMessage("OnClick");
+		Engine.step();
+
+		Assert.Contains("Billing: purchase of credits_small cancelled, nothing paid", Engine.log);
+		Assert.Equal(credits, player.getCredits());
+		Assert.False(SaleItem.get("credits_small").playerHasPurchased(player));
+		Assert.False(modal.content.activeSelf);
+		Assert.False(dialog);
+
+		Assert.False(Economy.impulseCheckPremium(player, player.getPremium() + 1000));
+		Assert.Equal(Loc.t("error_not_enough_premium"), Object.FindObjectOfType<OkDialog>().text.text);
+	}
+
+	[Fact]
+	public void APurchaseThatATestPaysForRewardsTurnsAdsOffAndTellsTheScreens()
+	{
+		TestGame.boot();
+		Player player = Player.getCurrent();
+		int premium = player.getPremium();
+		Heard heard = under<Heard>(menu());
+		PremiumTracker premiumShown = under<PremiumTracker>(menu());
+		premiumShown.text = under<UILabel>(premiumShown.gameObject);
+		CreditTracker creditsShown = under<CreditTracker>(menu());
+		creditsShown.text = under<UILabel>(creditsShown.gameObject);
+
+		GoogleIAB.paidByTest = sku => sku == "premium_small";
+		try
+		{
+			GlobalState.storeManager.buy(SaleItem.get("premium_small"));
+		}
+		finally
+		{
+			GoogleIAB.paidByTest = null;
+		}
+		Engine.step();
+
+		Assert.Equal(premium + 10, player.getPremium());
+		Assert.Equal((premium + 10).ToString(), premiumShown.text.text);
+		Assert.Equal(player.getCredits().ToString(), creditsShown.text.text);
+		Assert.Contains("OnPurchase", heard.messages);
+		Assert.True(player.checkUnlock(AdManager.ADS_DISABLED));
+	}
+
+	[Fact]
+	public void RestoringGrantsNothingTheStoreDoesNotReportOwned()
+	{
+		TestGame.boot();
+		Player player = Player.getCurrent();
+		Heard heard = under<Heard>(menu());
+
+		under<RestorePurchasesButton>(heard.gameObject).SendMessage("OnClick");
+
+		Assert.False(player.checkUnlock(Reward.CREDIT_DOUBLER));
+		Assert.False(SaleItem.get("cruiser_pack").playerHasPurchased(player));
+		Assert.Contains("UpdatePanel", heard.messages);
+	}
+
+	[Fact]
+	public void ChartboostAdsAndMoreAppsCloseBackToTheGameUntilAPurchaseStopsAds()
+	{
+		TestGame.boot();
+		Engine.run(7f);
+
+		AdManager.instance.tryShowAd();
+		AdManager.instance.tryShowAd();
+		Assert.Equal(2, Engine.log.Count(l => l == "_CB_ Showing a Chartboost Ad"));
+		AdManager.instance.GetComponentsInChildren<ChartboostHandler>()[0].moreApps();
+		Assert.Contains("_CB_ MoreApps Complete", Engine.log);
+
+		AdManager.instance.disableAdsForPurchase();
+		AdManager.instance.tryShowAd();
+		Assert.Equal(2, Engine.log.Count(l => l == "_CB_ Showing a Chartboost Ad"));
+	}
+
+	[Fact]
+	public void TheDebugNetworkShowsItsAdAsADialogAndHearsItClose()
+	{
+		TestGame.boot();
+		Object.Destroy(AdManager.instance.gameObject);
+		Engine.step();
+		GameObject go = new GameObject("AdManager");
+		go.SetActive(false);
+		go.AddComponent<AdManager>().useDebugNetwork = true;
+		go.SetActive(true);
+		Engine.step();
+
+		AdManager.instance.tryShowAd();
+		Object.FindObjectOfType<OkDialog>().close();
+		Engine.run(0.1f);
+		AdManager.instance.tryShowAd();
+
+		Assert.Equal(1, Engine.log.Count(l => l == "Ad closed"));
+		Assert.NotNull(Object.FindObjectOfType<OkDialog>());
+	}
+
+	[Fact]
+	public void RateUsOpensTheStorePageThroughThePlatformClientOnce()
+	{
+		TestGame.boot();
+		Player player = Player.getCurrent();
+		player.setCounter(ScoreScreenController.FLIGHT_COUNT, RateUsDialog.REQUIRED_FLIGHTS);
+
+		RateUsDialog.markDisplayable();
+		Assert.True(RateUsDialog.tryShow());
+		Engine.step();
+		Object.FindObjectOfType<RateUsDialog>().buttonOk.SendMessage("OnClick");
+
+		Assert.StartsWith("market://", Engine.lastOpenedURL);
+		RateUsDialog.markDisplayable();
+		Assert.False(RateUsDialog.tryShow());
+	}
+
+	[Fact]
+	public void NotificationsAreScheduledOnTheDevice()
+	{
+		TestGame.boot();
+
+		GlobalState.platformClient.scheduleNotif((NotificationTypes)1, "Your crew is waiting", System.DateTime.Now.AddHours(1));
+
+		Assert.Contains(Engine.log, l => l.StartsWith("Notification 1 scheduled in 3") && l.EndsWith("s: Your crew is waiting"));
+	}
+}
