@@ -3,9 +3,11 @@
  * make the objects the scenes held, with the components and inspector values the scripts expect.
  * The flight scene is the root GameSceneController with the player's ship rig, the sector, mission
  * and segment controllers, the backdrop, the obstacle scheduler, the prefab list and the HUD
- * (the UI base panel once the flight starts). Each row of the segment table gets a scene of its own name: a
- * LevelSegment with a straight Spline path and a GeneratorConfig. Prefabs (the master path,
- * obstacles, pickups, powerups, shots, dialogs) are made once after each engine reset.
+ * (the UI base panel once the flight starts): the run's texts and messages, health, the cargo
+ * hold, the energy bar and the crew bar, those that events may hide marked with their toggle.
+ * Each row of the segment table gets a scene of its own name: a LevelSegment with a straight
+ * Spline path and a GeneratorConfig. Prefabs (the master path, obstacles, pickups, powerups,
+ * crates, shots, dialogs, HUD entries) are made once after each engine reset.
  */
 using System;
 using System.Collections.Generic;
@@ -21,7 +23,7 @@ public static partial class Scenes
 
 	static GameObject prefabMarker;
 	static MasterPath masterPathPrefab;
-	static Obstacle asteroidPrefab, coinPrefab;
+	static Obstacle asteroidPrefab, coinPrefab, cratePrefab;
 	static Obstacle[] powerupPrefabs;
 	static Projectile shotPrefab, superShotPrefab;
 	static PauseMenu pauseMenuPrefab;
@@ -30,6 +32,9 @@ public static partial class Scenes
 	static ImpulseBuyDialog impulseBuyDialogPrefab;
 	static RateUsDialog rateUsDialogPrefab;
 	static GameObject hitTextPrefab;
+	static CargoInventorySlot cargoSlotPrefab;
+	static HUDCrewEntry crewEntryPrefab;
+	const int ENERGY_TICKS = 10;
 
 	public static void registerFlight()
 	{
@@ -137,6 +142,10 @@ public static partial class Scenes
 		label(hud, "Multiplier").gameObject.AddComponent<ScoreMultiplierText>();
 		label(hud, "Message").gameObject.AddComponent<Message>();
 		node(hud, "Widgets").AddComponent<HUDWidgetHolder>();
+		label(hud, "Warning").gameObject.AddComponent<WarningText>();
+		SectorMessage sector = node(hud, "Sector").AddComponent<SectorMessage>();
+		sector.zoneName = label(sector.gameObject, "Zone");
+		sector.galaxyNumber = label(sector.gameObject, "Galaxy");
 
 		HealthBar health = node(hud, "Health").AddComponent<HealthBar>();
 		health.healthText = label(health.gameObject, "Text");
@@ -157,7 +166,47 @@ public static partial class Scenes
 		intro.AddComponent<FlightStartTween>().tween = intro.AddComponent<UIPlayTween>();
 		TweenPosition slide = intro.AddComponent<TweenPosition>();
 		slide.from = new Vector3(0f, 200f, 0f);
+
+		buildCargoHold(hud);
+		EnergyBar energy = toggled(hud, "Energy", "energy").AddComponent<EnergyBar>();
+		energy.grid = node(energy.gameObject, "Ticks").AddComponent<UIGrid>();
+		energy.grid.cellWidth = 20f;
+		for (int i = 0; i < ENERGY_TICKS; i++)
+		{
+			node(energy.grid.gameObject, "Tick" + i).AddComponent<UISprite>();
+		}
+		HUDCrewBar crew = toggled(hud, "Crew", "crew").AddComponent<HUDCrewBar>();
+		crew.entry = crewEntryPrefab;
+		crew.grid = node(crew.gameObject, "Grid").AddComponent<UIGrid>();
+		crew.grid.arrangement = UIGrid.Arrangement.Vertical;
+		crew.grid.cellHeight = 90f;
 		return hud;
+	}
+
+	// The hold: a slot is made for each crate room at the flight start and laid out in two columns
+	// from the sample crates; the widget beside it counts the crates.
+	static void buildCargoHold(GameObject hud)
+	{
+		GameObject hold = toggled(hud, "Cargo", "cargo");
+		CargoHolder holder = hold.AddComponent<CargoHolder>();
+		holder.sampleCrate1 = node(hold, "Sample1");
+		holder.sampleCrate1.transform.localPosition = new Vector3(300f, -200f, 0f);
+		holder.sampleCrate2 = node(hold, "Sample2");
+		holder.sampleCrate2.transform.localPosition = new Vector3(360f, -200f, 0f);
+		holder.sampleCrate3 = node(hold, "Sample3");
+		holder.sampleCrate3.transform.localPosition = new Vector3(300f, -260f, 0f);
+		holder.inventorySlot = cargoSlotPrefab;
+		CargoWidget widget = hold.AddComponent<CargoWidget>();
+		widget.cargoAmount = label(hold, "Amount");
+		widget.slidingBackground = node(hold, "Background");
+	}
+
+	// A HUD part that ToggleHUDAction can hide and show by its toggle name.
+	static GameObject toggled(GameObject hud, string name, string toggleName)
+	{
+		GameObject go = node(hud, name);
+		go.AddComponent<ToggledHUDElement>().toggleName = toggleName;
+		return go;
 	}
 
 	// A segment: a straight path of SEGMENT_LENGTH with its generator config, one obstacle set per
@@ -185,6 +234,7 @@ public static partial class Scenes
 			ObstacleSet set = new ObstacleSet();
 			set.obstacles = new Obstacle[] { asteroidPrefab };
 			set.scorePickups = new Obstacle[] { coinPrefab };
+			set.cargoCrates = new Obstacle[] { cratePrefab };
 			set.fillChance = 0.15f + 0.05f * i;
 			conf.obstacleSets[i] = set;
 		}
@@ -232,6 +282,27 @@ public static partial class Scenes
 		shotPrefab.gameObject.AddComponent<PooledObject>();
 		superShotPrefab = prefab("SuperShot").AddComponent<Projectile>();
 		superShotPrefab.gameObject.AddComponent<PooledObject>();
+
+		CargoSellEffect sold = prefab("CargoSold").AddComponent<CargoSellEffect>();
+		sold.valueText = sold.gameObject.AddComponent<UILabel>();
+		sold.gameObject.AddComponent<Effect>();
+		cratePrefab = obstacle("CargoCrate", 2f, 2f);
+		CargoCrate crate = cratePrefab.gameObject.AddComponent<CargoCrate>();
+		crate.sellEffect = sold;
+		cratePrefab.gameObject.AddComponent<ActionTrigger>();
+		cratePrefab.gameObject.AddComponent<PickupCargoAction>().cargo = crate;
+		cargoSlotPrefab = prefab("CargoSlot").AddComponent<CargoInventorySlot>();
+
+		crewEntryPrefab = prefab("HUDCrewEntry").AddComponent<HUDCrewEntry>();
+		GameObject entry = crewEntryPrefab.gameObject;
+		crewEntryPrefab.portrait = node(entry, "Portrait").AddComponent<UISprite>();
+		crewEntryPrefab.chat = node(entry, "Chat");
+		crewEntryPrefab.chatText = label(crewEntryPrefab.chat, "Text");
+		crewEntryPrefab.chatPowerupAdjust = new Vector3(0f, 40f, 0f);
+		PowerupDisplay display = node(entry, "Powerup").AddComponent<PowerupDisplay>();
+		display.background = display.gameObject.AddComponent<UISprite>();
+		display.progressbar = node(display.gameObject, "Bar").AddComponent<UISprite>();
+		crewEntryPrefab.powerupDisplay = display;
 
 		hitTextPrefab = prefab("HitText");
 		hitTextPrefab.AddComponent<UILabel>().text = "-1";

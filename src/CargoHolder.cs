@@ -153,6 +153,20 @@ public class CargoHolder : MonoBehaviour
         return instance.addCargo(cargo);
     }
 
+    public static CargoCrate remove()
+    {
+        if (instance.filledSlots.Count == 0)
+        {
+            return null;
+        }
+
+        CargoInventorySlot slot = instance.filledSlots[instance.filledSlots.Count - 1];
+        instance.filledSlots.Remove(slot);
+        instance.emptySlots.Enqueue(slot);
+
+        return slot.getCrate();
+    }
+
     public static void deliverAll()
     {
         instance.startSelling();

@@ -50,7 +50,7 @@ public class Destructable : MonoBehaviour
 		{
 			if (bar != null)
 			{
-				bar.SendMessage("Reliquish", SendMessageOptions.DontRequireReceiver);
+				bar.SendMessage("Relinquish", SendMessageOptions.DontRequireReceiver);
 			}
 			SendMessage("OnExplode", SendMessageOptions.DontRequireReceiver);
 			ObjectPool.Destroy(gameObject);

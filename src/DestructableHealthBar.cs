@@ -51,7 +51,7 @@ public class DestructableHealthBar : MonoBehaviour
         transform.localScale = Vector3.one;
     }
 
-    void Reliquish()
+    void Relinquish()
     {
         target = null;
     }

@@ -7,7 +7,7 @@ public class HUDCrewBar : MonoBehaviour {
 
     public UIGrid grid;
 
-    List<HUDCrewEntry> entries;
+    List<HUDCrewEntry> entries = new List<HUDCrewEntry>();
 
 	// Use this for initialization
 	void Start () {

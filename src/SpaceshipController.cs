@@ -2,7 +2,8 @@
  * The player's ship. Each frame it finds the obstacles it touches (what the physics engine would
  * report) and tells each one once, as OnTriggerEnter with the ship's collider: pickups are picked
  * up (OnPickup), triggers fire themselves, and anything else hits the ship. A hit costs one health,
- * spins the ship (OnCollide) and shakes the camera. It also takes cargo into the hold.
+ * spins the ship (OnCollide) and shakes the camera. It also takes cargo into the hold and sends it
+ * back onto the path.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -63,9 +64,22 @@ public class SpaceshipController : MonoBehaviour
 		CargoHolder.add(crate);
 	}
 
+	/// <summary>
+	/// Sends the crate last taken into the hold back onto the path, where the cargo transform
+	/// stands, to be picked up again.
+	/// </summary>
 	public void removeCargo(Transform cargoTransform)
 	{
-		throw new System.NotImplementedException();
+		CargoCrate crate = CargoHolder.remove();
+		if (crate == null)
+		{
+			return;
+		}
+		crate.transform.parent = cargoTransform.parent;
+		crate.transform.position = cargoTransform.position;
+		crate.transform.rotation = cargoTransform.rotation;
+		crate.setLayer("Default");
+		crate.BroadcastMessage("Restart", SendMessageOptions.DontRequireReceiver);
 	}
 
 	public void doDamage(Obstacle source)

@@ -27,20 +27,19 @@ public class FlightEventsTests
 		GameObject go = new GameObject(typeof(T).Name);
 		go.AddComponent<Obstacle>();
 		foreach (System.Type part in parts) go.AddComponent(part);
-		go.transform.parent = gs.player.spaceship.transform;
-		go.transform.localPosition = Vector3.zero;
-		return go.GetComponent<T>() ?? go.AddComponent<T>();
+		return toShip(gs, go.GetComponent<T>() ?? go.AddComponent<T>());
+	}
+
+	static T toShip<T>(GameSceneController gs, T c) where T : Component
+	{
+		c.transform.parent = gs.player.spaceship.transform;
+		c.transform.localPosition = Vector3.zero;
+		return c;
 	}
 
 	static void noErrors()
 	{
 		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
-	}
-
-	static UILabel label(string name)
-	{
-		return new GameObject(name).AddComponent<UILabel>();
-		noErrors();
 	}
 
 	[Fact]
@@ -57,10 +56,8 @@ public class FlightEventsTests
 
 		Obstacle powerup = PrefabDefines.instance.getActivePowerups().Single();
 		Assert.Equal("recharge", powerup.GetComponent<Pickup>().powerupId);
-		PowerupDisplay display = new GameObject("Display").AddComponent<PowerupDisplay>();
-		display.background = display.gameObject.AddComponent<UISprite>();
-		display.progressbar = new GameObject("Bar").AddComponent<UISprite>();
-		display.setPowerup(Powerup.get("recharge"));
+		HUDCrewEntry entry = gs.hud.GetComponentsInChildren<HUDCrewEntry>().Single(e => e.name.StartsWith("aentry"));
+		PowerupDisplay display = entry.powerupDisplay;
 		GameState.spendEnergy(5f);
 		Obstacle picked = Object.Instantiate(powerup) as Obstacle;
 		picked.transform.position = gs.player.spaceship.transform.position;
@@ -68,11 +65,12 @@ public class FlightEventsTests
 		Assert.True(GameState.isBonusActive(Powerup.Type.EnergyRecharge));
 		Assert.Equal(GameState.maxEnergy, GameState.energy);
 		Assert.Equal("engineer", Transmission.getCurrentLocale());
-		Assert.Contains(Transmission.getCurrentMessage(), new[] { "Energy flowing!", "Recharging now." });
+		Assert.Contains(entry.chatText.text, new[] { "Energy flowing!", "Recharging now." });
+		Assert.True(entry.chat.activeSelf);
 		Assert.InRange(display.progressbar.fillAmount, 0.9f, 1f);
 		Engine.run(5f);
 		Assert.False(GameState.isBonusActive(Powerup.Type.EnergyRecharge));
-		Assert.Equal(0f, display.progressbar.fillAmount);
+		Assert.False(display.gameObject.activeSelf);
 		Assert.Equal("", Transmission.getCurrentLocale());
 		noErrors();
 	}
@@ -81,34 +79,27 @@ public class FlightEventsTests
 	public void CratesFillTheHoldUpToItsRoomAndDeliveringSellsThemForCredits()
 	{
 		GameSceneController gs = startFlight();
-		UILabel warning = label("Warning");
-		warning.gameObject.AddComponent<WarningText>();
-		CargoHolder holder = new GameObject("Cargo").AddComponent<CargoHolder>();
-		holder.sampleCrate1 = new GameObject("S1");
-		holder.sampleCrate2 = new GameObject("S2");
-		holder.sampleCrate3 = new GameObject("S3");
-		holder.inventorySlot = Engine.prefab(new GameObject("Slot")).AddComponent<CargoInventorySlot>();
-		CargoWidget widget = holder.gameObject.AddComponent<CargoWidget>();
-		widget.cargoAmount = label("Amount");
-		widget.slidingBackground = new GameObject("Back");
-		Engine.step();
-		holder.SendMessage("FlightStart");
-
-		CargoSellEffect effect = Engine.prefab(new GameObject("Sold")).AddComponent<CargoSellEffect>();
-		effect.valueText = effect.gameObject.AddComponent<UILabel>();
-		effect.gameObject.AddComponent<Effect>();
+		UILabel warning = Object.FindObjectOfType<WarningText>().GetComponent<UILabel>();
+		CargoWidget widget = Object.FindObjectOfType<CargoWidget>();
+		Obstacle crate = Object.FindObjectOfType<GeneratorConfig>().obstacleSets[0].cargoCrates[0];
 		for (int i = 0; i < GameState.maxCargo + 1; i++)
 		{
-			CargoCrate crate = atShip<CargoCrate>(gs, typeof(ActionTrigger));
-			crate.sellEffect = effect;
-			crate.gameObject.AddComponent<PickupCargoAction>().cargo = crate;
+			toShip(gs, Object.Instantiate(crate) as Obstacle);
 			Engine.run(0.1f);
 		}
 		Assert.Equal(4, CargoHolder.getAmount());
 		Assert.Equal("4/4", widget.cargoAmount.text);
-		Assert.Equal(LayerMask.NameToLayer("HUD"), holder.GetComponentsInChildren<CargoCrate>()[0].gameObject.layer);
+		Assert.Equal(LayerMask.NameToLayer("HUD"), widget.GetComponentsInChildren<CargoCrate>()[0].gameObject.layer);
 		Assert.Equal("Cargo hold full!", warning.text);
 		Assert.True(warning.enabled);
+
+		// a crate sent back onto the path ahead is picked up again
+		Transform ship = gs.player.spaceship.transform;
+		RemoveCargoAction remove = new GameObject("Remove").AddComponent<RemoveCargoAction>();
+		remove.transform.position = ship.position + ship.rotation * new Vector3(0f, 0f, 20f);
+		remove.Trigger();
+		Assert.Equal(3, CargoHolder.getAmount());
+		Assert.True(Engine.runUntil(() => CargoHolder.getAmount() == 4, 3f));
 
 		int credits = Player.getCurrent().getCredits();
 		atShip<DeliverCargoAction>(gs, typeof(ActionTrigger));
@@ -124,10 +115,7 @@ public class FlightEventsTests
 	public void HeldFireShootsWhileEnergyLastsAndBreaksTheEnemyAndAMineExplodes()
 	{
 		GameSceneController gs = startFlight();
-		label("Warning").gameObject.AddComponent<WarningText>();
-		EnergyBar bar = new GameObject("Energy").AddComponent<EnergyBar>();
-		bar.grid = bar.gameObject.AddComponent<UIGrid>();
-		for (int i = 0; i < 10; i++) new GameObject("Tick").AddComponent<UISprite>().transform.parent = bar.transform;
+		EnergyBar bar = Object.FindObjectOfType<EnergyBar>();
 		Transform ship = gs.player.spaceship.transform;
 		EnemyShip enemy = new GameObject("Enemy").AddComponent<EnemyShip>();
 		enemy.gameObject.AddComponent<Obstacle>();
@@ -187,14 +175,9 @@ public class FlightEventsTests
 	{
 		GameSceneController gs = startFlight();
 		GlobalState.audioEnabled = true;
-		UILabel message = label("Message");
-		message.gameObject.AddComponent<Message>();
-		SectorMessage sector = new GameObject("Sector").AddComponent<SectorMessage>();
-		sector.zoneName = label("Zone");
-		sector.galaxyNumber = label("Galaxy");
-		ToggledHUDElement energy = new GameObject("EnergyHud").AddComponent<ToggledHUDElement>();
-		energy.toggleName = "energy";
-		Engine.step();
+		UILabel message = Object.FindObjectOfType<Message>().GetComponent<UILabel>();
+		SectorMessage sector = Object.FindObjectOfType<SectorMessage>();
+		EnergyBar energy = Object.FindObjectOfType<EnergyBar>();
 
 		GameObject other = new GameObject("Other");
 		PlaySoundAction sound = other.AddComponent<PlaySoundAction>();
