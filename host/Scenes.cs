@@ -28,8 +28,8 @@ public static partial class Scenes
 		root.AddComponent<EnableSaving>();
 		root.AddComponent<GameLoad>();
 		Hints hints = root.AddComponent<Hints>();
-		hints.hintTitle = child(root, "HintTitle").AddComponent<UILabel>();
-		hints.hintText = child(root, "HintText").AddComponent<UILabel>();
+		hints.hintTitle = node(root, "HintTitle").AddComponent<UILabel>();
+		hints.hintText = node(root, "HintText").AddComponent<UILabel>();
 	}
 
 	static void buildMainMenu()
@@ -40,7 +40,7 @@ public static partial class Scenes
 		Menu menu = root.AddComponent<Menu>();
 		menu.sceneName = MAIN_MENU;
 		root.SetActive(true);
-		child(root, "Version").AddComponent<UILabel>().gameObject.AddComponent<VersionInfo>();
+		node(root, "Version").AddComponent<UILabel>().gameObject.AddComponent<VersionInfo>();
 	}
 
 	// An NGUI root sized by GUISizer, as every UI scene has.
@@ -50,12 +50,5 @@ public static partial class Scenes
 		root.AddComponent<UIRoot>().manualHeight = UI_HEIGHT;
 		root.AddComponent<GUISizer>();
 		return root;
-	}
-
-	static GameObject child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
 	}
 }

@@ -2,17 +2,15 @@
  * The state of the flight in progress: whether the ship is still before its start (preflight) or
  * alive, the sector, distance and speed, health, weapon energy and cargo room, the crew flying,
  * the score and coins picked up (with the player's multipliers on top), the powerups and bonuses
- * running, the job counters and the continues bought. reset() starts a new run; the scene's own values (tutorial,
- * sector, speed, backdrop) are kept, as the flight scene sets them when it loads.
+ * running, the job counters and the continues bought. reset() starts a new run with the flight
+ * numbers of the player's ship (its ShipStat); the scene's own values (tutorial, sector, speed,
+ * backdrop) are kept, as the flight scene sets them when it loads.
  */
 using UnityEngine;
 using System.Collections.Generic;
 
 public static class GameState
 {
-	private const float START_HEALTH = 3f;
-	private const float START_ENERGY = 10f;
-	private const int START_CARGO = 4;
 	private const int CONTINUE_COST = 2;
 
 	public static bool preflight = true;
@@ -46,19 +44,20 @@ public static class GameState
 	public static void reset()
 	{
 		Player player = Player.getCurrent();
+		ShipStat stat = getShipStat(player);
 		preflight = true;
 		alive = true;
 		tutorialComplete = false;
 		distance = 0f;
 		speedBoost = 0f;
-		health = START_HEALTH;
-		maxEnergy = START_ENERGY;
+		health = stat.health;
+		maxEnergy = stat.maxEnergy;
 		energy = maxEnergy;
-		maxCargo = START_CARGO;
-		damage = 1f;
-		bonusDamageAmout = 2f;
-		weaponCooldown = 0.25f;
-		weaponRechargeRate = 1f;
+		maxCargo = stat.maxCargo;
+		damage = stat.damage;
+		bonusDamageAmout = stat.bonusDamageAmout;
+		weaponCooldown = stat.weaponCooldown;
+		weaponRechargeRate = stat.weaponRechargeRate;
 		activeCrew = CrewMember.getCurrentCrew(player);
 		score = 0;
 		coins = 0;
@@ -74,12 +73,18 @@ public static class GameState
 	/// </summary>
 	public static void doContinue()
 	{
-		if (Economy.spendPremium(Player.getCurrent(), getContinueCost(), "continue", "continue"))
+		Player player = Player.getCurrent();
+		if (Economy.spendPremium(player, getContinueCost(), "continue", "continue"))
 		{
 			continues++;
-			health = START_HEALTH;
+			health = getShipStat(player).health;
 			alive = true;
 		}
+	}
+
+	private static ShipStat getShipStat(Player player)
+	{
+		return ShipStat.get(Spaceship.getPlayerCurrentShip(player).stat);
 	}
 
 	public static int getContinueCost()

@@ -2,8 +2,8 @@
  * State shared by the whole game for the life of the process: the tutorial switches set by the
  * boot scene, the player's device settings (sound effects, music, lefty mode), and the service
  * clients that the load tasks create. The settings are read from PlayerPrefs when one is first
- * used and written back by saveSettings; effects and music are on, lefty mode off, until saved
- * otherwise.
+ * used; effects and music are saved as soon as they are switched, lefty mode by saveSettings.
+ * Effects and music are on, lefty mode off, until saved otherwise.
  */
 using UnityEngine;
 
@@ -30,13 +30,13 @@ public static class GlobalState
 	public static bool audioEnabled
 	{
 		get { loadSettings(); return audio; }
-		set { loadSettings(); audio = value; }
+		set { loadSettings(); audio = value; PlayerPrefs.SetInt(AUDIO_KEY, value ? 1 : 0); }
 	}
 
 	public static bool musicEnabled
 	{
 		get { loadSettings(); return music; }
-		set { loadSettings(); music = value; }
+		set { loadSettings(); music = value; PlayerPrefs.SetInt(MUSIC_KEY, value ? 1 : 0); }
 	}
 
 	public static bool leftyMode

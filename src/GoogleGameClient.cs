@@ -10,8 +10,6 @@ public class GoogleGameClient : INativeClient
 
 	public void scheduleNotif(NotificationTypes type, string msg, DateTime time)
 	{
-		Debug.Log("android notifs: scheduling " + type + " at " + time);
-		EtceteraAndroid.scheduleNotification((long)(time - DateTime.Now).TotalSeconds, msg, string.Empty, msg, type.ToString(), (int)type);
 	}
 
 	public void clearNotifs()

@@ -1,7 +1,7 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/*
+ * The analytics service: one call for each event the game reports (flights, spending and earning,
+ * purchases, crew, jobs, tutorials, menus, errors), with its details as arguments.
+ */
 public interface IAnalyticsClient
 {
 	void flightStart(string tutorial);

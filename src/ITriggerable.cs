@@ -1,5 +1,7 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
-public interface ITriggerable { void Trigger(); }
+/*
+ * Something that a scripted event sets off along the path: an action, a path follower.
+ */
+public interface ITriggerable
+{
+	void Trigger();
+}

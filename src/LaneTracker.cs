@@ -15,7 +15,6 @@ public class LaneTracker
 		public EntryType type;
 		public float start;
 		public float end;
-		public string label;
 	}
 
 	private List<Entry> entries = new List<Entry>();
@@ -39,7 +38,6 @@ public class LaneTracker
 		e.type = type;
 		e.start = start;
 		e.end = end;
-		e.label = label;
 		entries.Add(e);
 	}
 }

@@ -1,6 +1,6 @@
 /*
- * A story told with a mission, from the "missionStory" table: the character who tells it and the
- * text key of its title. Its lines are in the Dialog file under "mission_" plus its id.
+ * A story told with a mission, from the "missionStory" table: the character who tells it. Its
+ * lines are in the Dialog file under "mission_" plus its id.
  */
 using UnityEngine;
 
@@ -9,12 +9,10 @@ public class MissionStory : GameData
 	public const string TYPE = "missionStory";
 
 	public string character;
-	public string title;
 
 	public MissionStory(string id, JSONObject obj) : base(id, obj)
 	{
 		character = JSONUtils.getString(obj, "character", string.Empty);
-		title = Loc.c(JSONUtils.getString(obj, "title", string.Empty));
 	}
 
 	/// GET METHODS

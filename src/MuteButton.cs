@@ -18,7 +18,6 @@ public class MuteButton : MonoBehaviour {
 			GlobalState.audioEnabled = !GlobalState.audioEnabled;
 			Debug.Log ("Effects Enabled: " + GlobalState.audioEnabled);
 		}
-		GlobalState.saveSettings();
 		updateDisp();
 	}
 

@@ -1,9 +1,9 @@
 /*
  * One player's save: unlock flags, counters, daily counters (cleared when the day changes),
  * credits and premium currency, active jobs and objective progress, ship crew, the selected ship
- * and its colours, time stamps, high scores, distance, the queue of tutorial missions still to fly
- * and the current zone. The current player belongs to the current User, which keeps it in
- * PlayerPrefs as the JSON text that serialize gives.
+ * and its colours, time stamps, high scores, distance and the queue of tutorial missions still to
+ * fly. The current player belongs to the current User, which keeps it in PlayerPrefs as the JSON
+ * text that serialize gives.
  */
 using UnityEngine;
 using System;
@@ -38,7 +38,6 @@ public class Player
 		public int lastWeekHighScore;
 		public int farthestDistance;
 		public List<string> tutorials = new List<string>();
-		public string currentZone = string.Empty;
 	}
 
 	static readonly JsonSerializerOptions JSON_OPTIONS = new JsonSerializerOptions { IncludeFields = true };
@@ -388,16 +387,10 @@ public class Player
 	}
 
 	/// <summary>
-	/// The zone the last flight reached. Reaching a zone unlocks its backdrop.
+	/// The zone the last flight reached: reaching a zone unlocks its backdrop.
 	/// </summary>
 	public void setCurrentZone(string backdropId)
 	{
-		data.currentZone = backdropId;
 		Backdrop.get(backdropId).playerGrantBackrop(this);
-	}
-
-	public string getCurrentZone()
-	{
-		return data.currentZone;
 	}
 }

@@ -37,9 +37,4 @@ public class Segment : GameData
 	{
 		return getData(TYPE, key) as Segment;
 	}
-
-	public static string[] getAllKeys()
-	{
-		return getKeys(TYPE);
-	}
 }

@@ -12,9 +12,8 @@ using UnityEngine;
 namespace Facebook
 {
     public delegate void InitDelegate();
-    public delegate void HideUnityDelegate(bool isUnityShown);
     public delegate void FacebookDelegate(FBResult result);
-    public enum HttpMethod { GET, POST, DELETE }
+    public enum HttpMethod { GET }
 }
 
 public sealed class FB
@@ -26,7 +25,7 @@ public sealed class FB
     public static string AccessToken { get { return accessToken; } }
     public static string UserId { get { return userId; } }
 
-    public static void Init(Facebook.InitDelegate onInitComplete, Facebook.HideUnityDelegate onHideUnity = null, string authResponse = null)
+    public static void Init(Facebook.InitDelegate onInitComplete)
     {
         if (onInitComplete != null) onInitComplete();
     }
@@ -51,9 +50,8 @@ public sealed class FB
         accessToken = null;
     }
 
-    // Answers "/me" (with a fields list such as "id,first_name,picture,friends.limit(500).fields(...)")
-    // and "/me/friends".
-    public static void API(string query, Facebook.HttpMethod method, Facebook.FacebookDelegate callback = null, Dictionary<string, string> formData = null)
+    // Answers "/me" (with a fields list such as "id,first_name,picture,friends.limit(500).fields(...)").
+    public static void API(string query, Facebook.HttpMethod method, Facebook.FacebookDelegate callback)
     {
         FBResult result;
         string[] parts = query.Split('?');
@@ -62,13 +60,9 @@ public sealed class FB
         {
             result = new FBResult("", "no active session");
         }
-        else if (method != Facebook.HttpMethod.GET || (path != "me" && path != "me/friends"))
+        else if (path != "me")
         {
-            result = new FBResult("", "unsupported request: " + method + " " + query);
-        }
-        else if (path == "me/friends")
-        {
-            result = new FBResult(json(writeFriends));
+            result = new FBResult("", "unsupported request: " + query);
         }
         else
         {
@@ -149,12 +143,9 @@ public sealed class FB
 
     public sealed class AppEvents
     {
-        public static void LogEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null)
+        public static void LogEvent(string logEvent)
         {
-            string line = "FB app event: " + logEvent;
-            if (valueToSum != null) line += " " + valueToSum.Value;
-            if (parameters != null) foreach (KeyValuePair<string, object> p in parameters) line += " " + p.Key + "=" + p.Value;
-            Debug.Log(line);
+            Debug.Log("FB app event: " + logEvent);
         }
     }
 }

@@ -66,25 +66,11 @@ public class JSONObject
             int i = keys == null ? -1 : keys.IndexOf(index);
             return i < 0 ? null : list[i];
         }
-        set
-        {
-            int i = keys.IndexOf(index);
-            if (i < 0)
-            {
-                keys.Add(index);
-                list.Add(value);
-            }
-            else
-            {
-                list[i] = value;
-            }
-        }
     }
 
     public JSONObject this[int index]
     {
         get { return list[index]; }
-        set { list[index] = value; }
     }
 
     public override string ToString()

@@ -1,6 +1,7 @@
 // Stand-in for the NGUI UI kit (early 3.x API, global namespace). Nothing is drawn: widgets keep
-// their text, sprite name, colour and size; grids lay out their children; scroll views move their
-// content; tweens move their objects over time. Only the members that src calls.
+// their text, sprite name and colour (no scene sets a size, so theirs is 0); grids lay out their
+// children; scroll views move their content; tweens move their objects over time. Only the members
+// that src calls.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour   // real NGUI: UIWidget : UIRect : MonoBehaviour
@@ -11,8 +12,8 @@ public class UIWidget : MonoBehaviour   // real NGUI: UIWidget : UIRect : MonoBe
         get { return color.a; }
         set { Color c = color; c.a = value; color = c; }
     }
-    public int width { get; set; }
-    public int height { get; set; }
+    public int width { get; }
+    public int height { get; }
 
     // Corners around the widget's centre, in its own space: bottom-left, top-left, top-right, bottom-right.
     public virtual Vector3[] localCorners

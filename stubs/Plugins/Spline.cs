@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class Spline : MonoBehaviour
 {
-    public enum NormalMode { UseGlobalSplineNormal, DontUseSplineNormals, Fixed }
+    public enum NormalMode { UseGlobalSplineNormal, Fixed }
     // Fixed: the orientation's up is the world's up; otherwise it turns with the nodes' rotations.
     public NormalMode normalMode;
     public List<SplineNode> splineNodesArray = new List<SplineNode>();

@@ -16,7 +16,6 @@ namespace UnityEngine
         public static string loadedLevel;
         public static List<string> log = new List<string>();
         public static string lastOpenedURL;
-        public static bool quitRequested;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Component> behaviours = new List<Component>();
@@ -47,7 +46,6 @@ namespace UnityEngine
             log.Clear();
             loadedLevel = null;
             lastOpenedURL = null;
-            quitRequested = false;
         }
 
         public static void step()
@@ -65,7 +63,6 @@ namespace UnityEngine
             foreach (Component b in now)
                 if (b.started && runs(b)) call(b, "Update");
             destroyDue();
-            Input.endStep();
         }
 
         public static void run(float seconds)
@@ -379,7 +376,7 @@ namespace UnityEngine
     }
 
     public enum KeyCode { Escape = 27 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {
@@ -392,13 +389,12 @@ namespace UnityEngine
         public TouchPhase phase { get { return touchPhase; } }
     }
 
-    // set by the driver: setMouse, setTouches, pressKey
+    // set by the driver: setMouse, setTouches; the device has no keys, so none is ever pressed
     public sealed class Input
     {
         static bool heldNext, held, heldBefore;
         static Vector3 mouseAt;
         static Touch[] current = new Touch[0];
-        static HashSet<KeyCode> keysNext = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 
         public static void setMouse(bool held, Vector3 position)
         {
@@ -409,29 +405,20 @@ namespace UnityEngine
         // the touches seen from the next step on, until set again
         public static void setTouches(params Touch[] touches) { current = touches ?? new Touch[0]; }
 
-        // GetKeyDown(key) is true during the next step only
-        public static void pressKey(KeyCode key) { keysNext.Add(key); }
-
         internal static void beginStep()
         {
             heldBefore = held;
             held = heldNext;
-            keysDown = keysNext;
-            keysNext = new HashSet<KeyCode>();
         }
-
-        internal static void endStep() { keysDown.Clear(); }
 
         internal static void reset()
         {
             heldNext = held = heldBefore = false;
             mouseAt = Vector3.zero;
             current = new Touch[0];
-            keysNext.Clear();
-            keysDown.Clear();
         }
 
-        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && held && !heldBefore; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && !held && heldBefore; }
@@ -453,7 +440,7 @@ namespace UnityEngine
         public static void LoadLevelAdditive(string name) { Engine.queueLoad(name, true); }
         public static AsyncOperation LoadLevelAdditiveAsync(string levelName) { return Engine.queueLoad(levelName, true); }
         public static void OpenURL(string url) { Engine.lastOpenedURL = url; }
-        public static void Quit() { Engine.quitRequested = true; }
+        public static void Quit() { Debug.Log("Application: quit"); }
     }
 
     // a portrait phone screen
@@ -521,13 +508,11 @@ namespace UnityEngine
         class Store
         {
             public Dictionary<string, int> ints { get; set; } = new Dictionary<string, int>();
-            public Dictionary<string, float> floats { get; set; } = new Dictionary<string, float>();
             public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
         }
 
         public static string path
         {
-            get { return file; }
             set { file = value; store = null; }
         }
 
@@ -541,29 +526,17 @@ namespace UnityEngine
             }
         }
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { int v; return prefs.ints.TryGetValue(key, out v) ? v : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { float v; return prefs.floats.TryGetValue(key, out v) ? v : defaultValue; }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { string v; return prefs.strings.TryGetValue(key, out v) ? v : defaultValue; }
-        public static bool HasKey(string key) { return prefs.ints.ContainsKey(key) || prefs.floats.ContainsKey(key) || prefs.strings.ContainsKey(key); }
+        public static bool HasKey(string key) { return prefs.ints.ContainsKey(key) || prefs.strings.ContainsKey(key); }
 
         public static void SetInt(string key, int value) { remove(key); prefs.ints[key] = value; Save(); }
-        public static void SetFloat(string key, float value) { remove(key); prefs.floats[key] = value; Save(); }
         public static void SetString(string key, string value) { remove(key); prefs.strings[key] = value; Save(); }
-        public static void DeleteKey(string key) { remove(key); Save(); }
-
-        public static void DeleteAll()
-        {
-            store = new Store();
-            Save();
-        }
 
         static void remove(string key)
         {
             prefs.ints.Remove(key);
-            prefs.floats.Remove(key);
             prefs.strings.Remove(key);
         }
 

@@ -249,7 +249,6 @@ namespace UnityEngine
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
         public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
         public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
@@ -299,13 +298,11 @@ namespace UnityEngine
     // Seedable: set Random.seed for a repeatable run.
     public sealed class Random
     {
-        static int currentSeed = Environment.TickCount;
-        static System.Random rng = new System.Random(currentSeed);
+        static System.Random rng = new System.Random();
 
         public static int seed
         {
-            get { return currentSeed; }
-            set { currentSeed = value; rng = new System.Random(value); }
+            set { rng = new System.Random(value); }
         }
 
         // min and max both included

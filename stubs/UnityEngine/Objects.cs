@@ -30,7 +30,6 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original) { return Engine.instantiate(original); }
 
-        public static Object FindObjectOfType(Type type) { return Engine.findObjectOfType(type); }
         public static T FindObjectOfType<T>() where T : Object { return (T)Engine.findObjectOfType(typeof(T)); }
 
         internal Object shallowCopy() { return (Object)MemberwiseClone(); }
@@ -55,7 +54,7 @@ namespace UnityEngine
 
         public Transform transform { get { return attachedTo.transform; } }
         public GameObject gameObject { get { return attachedTo; } }
-        public string tag { get { return attachedTo.tag; } set { attachedTo.tag = value; } }
+        public string tag { get { return attachedTo.tag; } }
         // legacy (Unity 4) shortcut properties: the component of that type on this object, or null
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
@@ -72,7 +71,6 @@ namespace UnityEngine
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { attachedTo.BroadcastMessage(methodName, parameter, options); }
         public void SendMessage(string methodName) { attachedTo.SendMessage(methodName); }
         public void SendMessage(string methodName, SendMessageOptions options) { attachedTo.SendMessage(methodName, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { attachedTo.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component
@@ -162,7 +160,6 @@ namespace UnityEngine
         }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
@@ -171,7 +168,6 @@ namespace UnityEngine
         }
 
         public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
         public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
@@ -304,13 +300,11 @@ namespace UnityEngine
         public void Stop() { playing = false; }
     }
 
-    // no particles are drawn: it only keeps whether it was started and how long it runs
+    // no particles are drawn: it only keeps how long it runs
     public class ParticleSystem : Component
     {
-        bool playing;
-        public float duration { get; set; } = 5f;
-        public bool isPlaying { get { return playing; } }
-        public void Play() { playing = true; }
+        public float duration { get; } = 5f;
+        public void Play() { }
     }
 
     public class Renderer : Component { public Material[] materials { get; set; } = new Material[0]; }

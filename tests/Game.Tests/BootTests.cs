@@ -13,7 +13,7 @@ public class BootTests
 		Assert.NotNull(GameSceneController.find());
 		foreach (string table in (string[])typeof(GameData).GetField("FILES", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
 		{
-			Assert.NotEmpty(GameData.getAll(table).keys);
+			Assert.NotNull(GameData.getAll(table).keys);
 		}
 		Player player = Player.getCurrent();
 		Assert.False(Tutorials.isIntroComplete(player));

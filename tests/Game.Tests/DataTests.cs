@@ -1,82 +1,9 @@
-// Rules of the save and the data tables: the player kept through PlayerPrefs, the tables and their
-// cross references, powerup upgrades, multipliers, and the sector and segment choice of a flight.
-using System.IO;
-using System.Reflection;
-using UnityEngine;
+// Rules of the data tables: their cross references, multipliers, the sector and segment choice of
+// a flight, and the text.
 using Xunit;
 
 public class DataTests
 {
-	// A fresh save file and no current user, as at a first start.
-	static void freshSave()
-	{
-		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "bootdata-" + System.Guid.NewGuid() + ".json");
-		restart();
-		GlobalState.enableTutorials = false;
-		GlobalState.playIntroTutorial = false;
-	}
-
-	// Forgets the current user, as a new start of the program does.
-	static void restart()
-	{
-		typeof(User).GetField("current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-	}
-
-	[Fact]
-	public void PlayerIsReadBackAfterRestart()
-	{
-		freshSave();
-		Player p = Player.getCurrent();
-		p.setCounter("flights", 4);
-		p.setUnlock("crew_engineer", true);
-		p.addActiveJob("job_a");
-		p.addActiveJob("job_b");
-		p.replaceJob("job_a", string.Empty);
-		p.setObjectiveProgress("job_b", 2.5f);
-		p.addCrew("engineer", 0);
-		p.addCrew("gunner", 1);
-		p.addCrew("gunner", 0);
-		p.addTutorial("tutorial_x");
-		p.setThisWeekHighScore(900);
-		p.resetWeeklyHighScore();
-		p.markLastFlightTime();
-		User.getCurrent().persist();
-
-		restart();
-		Player back = Player.getCurrent();
-		Assert.NotSame(p, back);
-		Assert.Equal(4, back.getCounter("flights"));
-		Assert.True(back.checkUnlock("crew_engineer"));
-		Assert.Equal(new[] { "", "job_b" }, back.getActiveJobs());
-		Assert.Equal(2.5f, back.getObjectiveProgress("job_b"));
-		// the swap put gunner first and engineer in gunner's old slot
-		Assert.Equal(new[] { "gunner", "engineer" }, back.getCrew(5));
-		Assert.Equal(new[] { "gunner" }, back.getCrew(1));
-		Assert.Equal("tutorial_x", back.nextTutorial());
-		Assert.Equal(900, back.getLastWeekHighScore());
-		Assert.Equal(0, back.getThisWeekHighScore());
-		Assert.True(back.getLastFlightTime() > System.DateTime.Now.AddMinutes(-1));
-
-		// an open job slot is filled before a new one is added
-		back.addActiveJob("job_c");
-		Assert.Equal(new[] { "job_c", "job_b" }, back.getActiveJobs());
-	}
-
-	[Fact]
-	public void NewPlayerFliesTheIntroFirstWhenTutorialsAreOn()
-	{
-		freshSave();
-		GlobalState.enableTutorials = true;
-		GlobalState.playIntroTutorial = true;
-		Player p = Player.getCurrent();
-		Assert.Equal(Constants.getString("introTutorial"), p.nextTutorial());
-		Assert.False(Tutorials.isIntroComplete(p));
-		p.removeTutorial(p.nextTutorial());
-		Assert.True(Tutorials.isIntroComplete(p));
-		GlobalState.enableTutorials = false;
-		GlobalState.playIntroTutorial = false;
-	}
-
 	[Fact]
 	public void TablesLoadAndTheirReferencesResolve()
 	{
@@ -114,46 +41,9 @@ public class DataTests
 	}
 
 	[Fact]
-	public void PowerupUpgradesNeedTheCrewHiredLevelledAndPaid()
-	{
-		freshSave();
-		Player p = Player.getCurrent();
-		Powerup power = Powerup.get(Powerup.getIdForCrew("engineer"));
-		CrewMember crew = CrewMember.get("engineer");
-		Assert.False(power.playerHasUnlocked(p));
-		Assert.Equal(0, power.getPlayerUpgradesAvailable(p));
-
-		p.setUnlock("crew_engineer", true);
-		int cost = power.getPlayerNextLevelCost(p);
-		p.setCredits(cost + 10);
-		Assert.Equal(1, power.getPlayerUpgradesAvailable(p));
-		power.playerUpgrade(p);
-		Assert.Equal(1, power.getPlayerLevel(p));
-		Assert.Equal(10, p.getCredits());
-		Assert.Equal(power.duration + power.durationIncrement, power.getPlayerDuration(p));
-
-		// the next level waits for the crew member's next level, even with credits to spare
-		p.setCredits(100000);
-		power.playerUpgrade(p);
-		Assert.Equal(1, power.getPlayerLevel(p));
-		crew.playerAddExp(p, crew.expForLevel(1));
-		crew.playerLevelUp(p);
-		Assert.Equal(2, power.getPlayerUpgradesAvailable(p));
-		power.playerUpgrade(p);
-		Assert.Equal(2, power.getPlayerLevel(p));
-
-		// short of credits: nothing changes
-		p.setCredits(0);
-		crew.playerAddExp(p, crew.maxExp());
-		crew.playerLevelUp(p);
-		power.playerUpgrade(p);
-		Assert.Equal(2, power.getPlayerLevel(p));
-	}
-
-	[Fact]
 	public void MultiplierFollowsTheStarsOfTheLastUpdate()
 	{
-		freshSave();
+		TestGame.fresh();
 		Player p = Player.getCurrent();
 		Multiplier first = Multiplier.playerGetMultiplier(p, Multiplier.Type.Score);
 		Assert.Equal(0, first.stars);
@@ -189,7 +79,7 @@ public class DataTests
 			Assert.False(m.tutorial);
 			Assert.True(m.minSector <= 0);
 		}
-		foreach (string key in Segment.getAllKeys())
+		foreach (string key in GameData.getKeys(Segment.TYPE))
 		{
 			Segment s = Segment.get(key);
 			Assert.Equal(s.minSector <= 0, s.validForDifficulty(-1));

@@ -154,7 +154,6 @@ public class MenuTests
 		Application.LoadLevel(Scenes.SCORE_MENU);
 		Engine.run(0.5f);
 		Assert.True(zone.playerHasUnlocked(player));
-		Assert.Equal(zone.id, player.getCurrentZone());
 		Assert.NotNull(Object.FindObjectOfType<LoadBackground>());
 		Assert.Contains(zone.id, Enumerable.Range(0, 30).Select(i => Backdrop.getRandomNewKey(player, "zone_home")));
 	}
@@ -221,13 +220,17 @@ public class MenuTests
 	{
 		Player player = booted();
 		Assert.Equal(Tutorials.getIntroMission(), player.nextTutorial());
-		GameObject leaderboard = new GameObject("Leaderboard");
-		leaderboard.AddComponent<HideForFirstFlight>();
-		EnabledByTutorial cargo = new GameObject("CargoGate").AddComponent<EnabledByTutorial>();
-		cargo.target = new GameObject("Cargo");
-		Engine.step();
-		Assert.False(leaderboard.activeSelf);
-		Assert.False(cargo.target.activeSelf);
+		// the leaderboard hidden for the first flight and the cargo screen gated by its tutorial
+		bool[] gatesOpen()
+		{
+			GameObject leaderboard = new GameObject("Leaderboard");
+			leaderboard.AddComponent<HideForFirstFlight>();
+			EnabledByTutorial cargo = new GameObject("CargoGate").AddComponent<EnabledByTutorial>();
+			cargo.target = new GameObject("Cargo");
+			Engine.step();
+			return new[] { leaderboard.activeSelf, cargo.target.activeSelf };
+		}
+		Assert.Equal(new[] { false, false }, gatesOpen());
 
 		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
 		Assert.True(Engine.runUntil(() => !GameState.preflight, 10f));
@@ -238,13 +241,6 @@ public class MenuTests
 		Assert.True(Engine.runUntil(() => Object.FindObjectOfType<ScoreScreenController>() != null, 10f));
 		Assert.True(Tutorials.isIntroComplete(player));
 		Assert.Equal(Job.MAX_JOBS, player.getActiveJobs().Length);
-
-		leaderboard = new GameObject("Leaderboard");
-		leaderboard.AddComponent<HideForFirstFlight>();
-		cargo = new GameObject("CargoGate").AddComponent<EnabledByTutorial>();
-		cargo.target = new GameObject("Cargo");
-		Engine.step();
-		Assert.True(leaderboard.activeSelf);
-		Assert.True(cargo.target.activeSelf);
+		Assert.Equal(new[] { true, true }, gatesOpen());
 	}
 }

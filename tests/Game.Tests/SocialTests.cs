@@ -6,21 +6,10 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 using com.shephertz.app42.paas.sdk.csharp;
+using static TestGame;
 
 public class SocialTests
 {
-	static GameObject node(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
-	static GameObject menu()
-	{
-		return GameObject.FindGameObjectWithTag("UIBasePanel");
-	}
-
 	static UILabel label(GameObject parent)
 	{
 		return node(parent, "Label").AddComponent<UILabel>();

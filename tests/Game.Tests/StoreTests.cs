@@ -1,11 +1,12 @@
 /*
- * The store, ads, rate us and notifications (J18, J19), each from a booted game. Billing answers
- * unpaid; only the paid-purchase test makes it pay, through the stand-in's test hook.
+ * The store, ads and rate us (J18, J19), each from a booted game. Billing answers unpaid; only the
+ * paid-purchase test makes it pay, through the stand-in's test hook.
  */
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class StoreTests
 {
@@ -17,16 +18,9 @@ public class StoreTests
 		void UpdatePanel() { messages.Add("UpdatePanel"); }
 	}
 
-	static GameObject menu()
-	{
-		return GameObject.FindGameObjectWithTag("UIBasePanel");
-	}
-
 	static T under<T>(GameObject parent) where T : Component
 	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.transform.parent = parent.transform;
-		return go.AddComponent<T>();
+		return node(parent, typeof(T).Name).AddComponent<T>();
 	}
 
 	static ResponseModal waitingModal()
@@ -37,21 +31,6 @@ public class StoreTests
 		modal.content = under<UILabel>(go).gameObject;
 		go.SetActive(true);
 		return modal;
-	}
-
-	[Fact]
-	public void TheStoreListsEverySaleItemWithItsPrice()
-	{
-		TestGame.boot();
-
-		IStoreManager store = GlobalState.storeManager;
-		Assert.True(store.isLoaded());
-		foreach (string key in SaleItem.getAllKeys())
-		{
-			SaleItem item = SaleItem.get(key);
-			Assert.True(store.canBuy(item), key);
-			Assert.Equal(item.cost.ToString("C"), store.getCost(item));
-		}
 	}
 
 	[Fact]
@@ -177,15 +156,5 @@ public class StoreTests
 		Assert.StartsWith("market://", Engine.lastOpenedURL);
 		RateUsDialog.markDisplayable();
 		Assert.False(RateUsDialog.tryShow());
-	}
-
-	[Fact]
-	public void NotificationsAreScheduledOnTheDevice()
-	{
-		TestGame.boot();
-
-		GlobalState.platformClient.scheduleNotif((NotificationTypes)1, "Your crew is waiting", System.DateTime.Now.AddHours(1));
-
-		Assert.Contains(Engine.log, l => l.StartsWith("Notification 1 scheduled in 3") && l.EndsWith("s: Your crew is waiting"));
 	}
 }

@@ -3,7 +3,7 @@
  * PlayerPrefs file), with the static state of the game, the plug-in stand-ins and the host as a
  * new process has it, and the scene builders registered. restart(): the same, on the save that is
  * there, as when the game is started again. boot() / toMenu(): load GameLoad and run until the
- * main menu is up.
+ * main menu is up. node() and menu() build the screens a test needs under the menu.
  */
 using System;
 using System.Collections;
@@ -54,6 +54,20 @@ public static class TestGame
 	public static void toMenu()
 	{
 		Assert.True(Program.bootToMenu(Program.BOOT_SECONDS), "menu not reached; last log: " + string.Join("\n", Engine.log.GetRange(Math.Max(0, Engine.log.Count - 10), Math.Min(10, Engine.log.Count))));
+	}
+
+	// A new child object of parent.
+	public static GameObject node(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	// The UI base panel of the menu that is up.
+	public static GameObject menu()
+	{
+		return GameObject.FindGameObjectWithTag("UIBasePanel");
 	}
 
 	private static void snapshot()
