@@ -4,9 +4,11 @@
  * The flight scene is the root GameSceneController with the player's ship rig, the sector, mission
  * and segment controllers, the backdrop, the obstacle scheduler, the prefab list and the HUD
  * (the UI base panel once the flight starts): the run's texts and messages, health, the cargo
- * hold, the energy bar and the crew bar, those that events may hide marked with their toggle.
+ * hold, the job toaster, the energy bar and the crew bar, those that events may hide marked with their toggle.
  * Each row of the segment table gets a scene of its own name: a LevelSegment with a straight
- * Spline path and a GeneratorConfig. Prefabs (the master path, obstacles, pickups, powerups,
+ * Spline path and a GeneratorConfig, and on some the events a designer placed along the path
+ * (cargo delivery and loss, an enemy with its escape and a mine, the gate's scripted events and
+ * chain). Prefabs (the master path, obstacles, pickups, powerups,
  * crates, shots, dialogs, HUD entries) are made once after each engine reset.
  */
 using System;
@@ -26,6 +28,7 @@ public static partial class Scenes
 	static Obstacle asteroidPrefab, coinPrefab, cratePrefab;
 	static Obstacle[] powerupPrefabs;
 	static Projectile shotPrefab, superShotPrefab;
+	static Effect mineBlastPrefab;
 	static PauseMenu pauseMenuPrefab;
 	static ContinueDialog continueDialogPrefab;
 	static OkDialog okDialogPrefab;
@@ -168,6 +171,7 @@ public static partial class Scenes
 		slide.from = new Vector3(0f, 200f, 0f);
 
 		buildCargoHold(hud);
+		buildToaster(hud);
 		EnergyBar energy = toggled(hud, "Energy", "energy").AddComponent<EnergyBar>();
 		energy.grid = node(energy.gameObject, "Ticks").AddComponent<UIGrid>();
 		energy.grid.cellWidth = 20f;
@@ -199,6 +203,26 @@ public static partial class Scenes
 		CargoWidget widget = hold.AddComponent<CargoWidget>();
 		widget.cargoAmount = label(hold, "Amount");
 		widget.slidingBackground = node(hold, "Background");
+	}
+
+	// The toaster that slides in with the progress of the active jobs during the run.
+	static void buildToaster(GameObject hud)
+	{
+		GameObject go = node(hud, "Toaster");
+		ProgressToaster toaster = go.AddComponent<ProgressToaster>();
+		toaster.messageText = label(go, "Message");
+		toaster.progressText = label(go, "Progress");
+		toaster.iconSprite = node(go, "Icon").AddComponent<UISprite>();
+		toaster.bar = node(go, "Bar").AddComponent<UISprite>();
+		GameObject stars = node(go, "Stars");
+		stars.AddComponent<UIGrid>();
+		for (int i = 0; i < 3; i++)
+		{
+			node(stars, "Star" + i).AddComponent<UISprite>();
+		}
+		toaster.stars = stars.AddComponent<GridProgressBar>();
+		toaster.tweens = new UITweener[] { go.AddComponent<TweenPosition>() };
+		go.AddComponent<JobToaster>();
 	}
 
 	// A HUD part that ToggleHUDAction can hide and show by its toggle name.
@@ -239,7 +263,102 @@ public static partial class Scenes
 			conf.obstacleSets[i] = set;
 		}
 		segment.generatorConfig = conf;
+		placeEvents(scene, root);
 		root.SetActive(true);
+	}
+
+	// The events placed along a segment's path, each at its distance from the segment's start.
+	static void placeEvents(string scene, GameObject root)
+	{
+		switch (scene)
+		{
+		case "Segment_Open":
+			pathTrigger(root, "CargoDelivery", 150f).AddComponent<DeliverCargoAction>();
+			break;
+		case "Segment_Asteroids":
+			// the trigger sends a crate back onto the path ahead of the ship
+			GameObject lost = at(root, "LostCargo", 120f);
+			lost.AddComponent<RemoveCargoAction>();
+			pathTrigger(root, "CargoLoss", 100f).GetComponent<ActionTrigger>().triggerable = lost;
+			break;
+		case "Segment_Debris":
+			GameObject enemy = at(root, "Enemy", 180f);
+			enemy.AddComponent<Obstacle>();
+			enemy.AddComponent<Destructable>();
+			enemy.AddComponent<PathFollower>().moving = false;
+			enemy.AddComponent<EnemyShip>();
+			EnemyEscapeAction escape = pathTrigger(root, "EnemyEscape", 120f).AddComponent<EnemyEscapeAction>();
+			escape.escapePath = node(root, "EscapePath").AddComponent<Spline>();
+			escape.escapePath.AddSplineNode().transform.localPosition = new Vector3(0f, 0f, 180f);
+			escape.escapePath.AddSplineNode().transform.localPosition = new Vector3(0f, 30f, 190f);
+			pathTrigger(root, "Mine", 60f).AddComponent<ProxyMine>().explosion = mineBlastPrefab;
+			break;
+		case "Segment_Gates":
+			placeGateEvents(root);
+			break;
+		}
+	}
+
+	// The gate: entering it shows a message, the zone's name and a line from the captain, fires
+	// the afterburner, hides the energy bar, locks the weapon and sets off the reward beside it;
+	// leaving it gives all back. The hyperspace chain beside the gate runs when it is begun.
+	static void placeGateEvents(GameObject root)
+	{
+		GameObject gate = pathTrigger(root, "GateEnter", 80f);
+		gate.AddComponent<MessageAction>().message = "hud_low_energy";
+		gate.AddComponent<ZoneNameAction>();
+		CharacterDialogAction dialog = gate.AddComponent<CharacterDialogAction>();
+		dialog.character = "captain";
+		dialog.dialog = "greeting";
+		gate.AddComponent<AfterburnAction>().afterburnerEnabled = true;
+		gate.AddComponent<ToggleHUDAction>().toggleName = "energy";
+		gate.AddComponent<LockControlsAction>().enableShooting = false;
+		GameObject reward = at(root, "GateReward", 80f);
+		PlaySoundAction sound = reward.AddComponent<PlaySoundAction>();
+		sound.soundClip = Resources.Load("Sounds/Gate", typeof(AudioClip)) as AudioClip;
+		reward.AddComponent<RewardAction>().scoreValue = 50;
+		gate.AddComponent<TriggerOtherAction>().target = reward;
+
+		GameObject exit = pathTrigger(root, "GateExit", 190f);
+		exit.AddComponent<AfterburnAction>();
+		ToggleHUDAction show = exit.AddComponent<ToggleHUDAction>();
+		show.toggleName = "energy";
+		show.enabledToggle = true;
+		exit.AddComponent<LockControlsAction>();
+
+		// the chain: into hyperspace, a second on, an afterburner step left inactive, out again
+		TriggerChain[] steps = new TriggerChain[3];
+		for (int i = 0; i < steps.Length; i++)
+		{
+			steps[i] = at(root, "Step" + i, 100f).AddComponent<TriggerChain>();
+			if (i > 0)
+			{
+				steps[i - 1].nextStep = steps[i];
+			}
+		}
+		steps[0].gameObject.AddComponent<HyperspaceAction>();
+		steps[0].delay = 1f;
+		steps[1].gameObject.AddComponent<AfterburnAction>();
+		steps[1].stepActive = false;
+		steps[2].gameObject.AddComponent<HyperspaceAction>().action = HyperspaceAction.Action.exitHyperspace;
+		at(root, "Hyperspace", 100f).AddComponent<ChainSequence>().chainStart = steps[0];
+	}
+
+	// A trigger on the path that the ship sets off as it passes.
+	static GameObject pathTrigger(GameObject root, string name, float distance)
+	{
+		GameObject go = at(root, name, distance);
+		go.AddComponent<Obstacle>();
+		go.AddComponent<ActionTrigger>();
+		return go;
+	}
+
+	// An object on the middle of the path at a distance from the segment's start.
+	static GameObject at(GameObject root, string name, float distance)
+	{
+		GameObject go = node(root, name);
+		go.transform.localPosition = new Vector3(0f, 0f, distance);
+		return go;
 	}
 
 	static void makePrefabs()
@@ -282,6 +401,8 @@ public static partial class Scenes
 		shotPrefab.gameObject.AddComponent<PooledObject>();
 		superShotPrefab = prefab("SuperShot").AddComponent<Projectile>();
 		superShotPrefab.gameObject.AddComponent<PooledObject>();
+		mineBlastPrefab = prefab("MineBlast").AddComponent<Effect>();
+		mineBlastPrefab.gameObject.AddComponent<PooledObject>();
 
 		CargoSellEffect sold = prefab("CargoSold").AddComponent<CargoSellEffect>();
 		sold.valueText = sold.gameObject.AddComponent<UILabel>();

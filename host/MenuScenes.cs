@@ -3,7 +3,8 @@
  * score screen that ends a run (three pages, the crew's experience with the run's score and
  * credits, the jobs, the leaderboard; each rolled out by a chain of TriggerChain steps), CrewMenu
  * (the crew carousel with hiring, slots and each member's powerup) and ShipMenu (the ship carousel
- * with its paint panel, fleet bonus and crew seats). Each makes the objects with the components and
+ * with its paint panel, fleet bonus and crew seats) and StoreMenu (the balances, restoring purchases
+ * and the modal that waits for the store's answer). Each makes the objects with the components and
  * inspector values the scripts expect; the prefabs they instantiate are made with them.
  */
 using UnityEngine;
@@ -13,12 +14,14 @@ public static partial class Scenes
 	public const string SCORE_MENU = "ScoreMenu";
 	public const string CREW_MENU = "CrewMenu";
 	public const string SHIP_MENU = "ShipMenu";
+	public const string STORE_MENU = "StoreMenu";
 
 	public static void registerMenus()
 	{
 		Engine.registerScene(SCORE_MENU, buildScoreMenu);
 		Engine.registerScene(CREW_MENU, buildCrewMenu);
 		Engine.registerScene(SHIP_MENU, buildShipMenu);
+		Engine.registerScene(STORE_MENU, buildStoreMenu);
 	}
 
 	static void buildScoreMenu()
@@ -172,6 +175,19 @@ public static partial class Scenes
 			button.tab = tab;
 			button.panel = paint;
 		}
+		root.SetActive(true);
+	}
+
+	static void buildStoreMenu()
+	{
+		GameObject root = menuRoot(STORE_MENU);
+		PremiumTracker premium = label(root, "Premium").gameObject.AddComponent<PremiumTracker>();
+		premium.text = premium.GetComponent<UILabel>();
+		CreditTracker credits = label(root, "Credits").gameObject.AddComponent<CreditTracker>();
+		credits.text = credits.GetComponent<UILabel>();
+		node(root, "Restore").AddComponent<RestorePurchasesButton>();
+		ResponseModal waiting = node(root, "Waiting").AddComponent<ResponseModal>();
+		waiting.content = node(waiting.gameObject, "Content");
 		root.SetActive(true);
 	}
 

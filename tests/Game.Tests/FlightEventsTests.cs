@@ -21,15 +21,16 @@ public class FlightEventsTests
 		return GameSceneController.find();
 	}
 
-	// An object on the path that the ship touches in the next frames.
-	static T atShip<T>(GameSceneController gs, params System.Type[] parts) where T : Component
+	// Loads a segment scene beside the flight (its events go to the end of the path) and finds
+	// an object of the given type that it placed.
+	static T placed<T>(string scene) where T : Component
 	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.AddComponent<Obstacle>();
-		foreach (System.Type part in parts) go.AddComponent(part);
-		return toShip(gs, go.GetComponent<T>() ?? go.AddComponent<T>());
+		Application.LoadLevelAdditive(scene);
+		Engine.step();
+		return Object.FindObjectOfType<T>();
 	}
 
+	// Puts an object of the path at the ship: the ship touches it in the next frames.
 	static T toShip<T>(GameSceneController gs, T c) where T : Component
 	{
 		c.transform.parent = gs.player.spaceship.transform;
@@ -47,8 +48,7 @@ public class FlightEventsTests
 	{
 		GameSceneController gs = startFlight("engineer");
 		int coins = GameState.getCoins();
-		Pickup coin = atShip<Pickup>(gs);
-		coin.powerupId = string.Empty;
+		toShip(gs, Object.Instantiate(Object.FindObjectOfType<GeneratorConfig>().obstacleSets[0].scorePickups[0]) as Obstacle);
 		Engine.run(0.2f);
 		Assert.Equal(coins + 1, GameState.getCoins());
 		float multiplier = Multiplier.playerGetMultiplier(Player.getCurrent(), Multiplier.Type.Credits).amount;
@@ -95,14 +95,14 @@ public class FlightEventsTests
 
 		// a crate sent back onto the path ahead is picked up again
 		Transform ship = gs.player.spaceship.transform;
-		RemoveCargoAction remove = new GameObject("Remove").AddComponent<RemoveCargoAction>();
+		RemoveCargoAction remove = placed<RemoveCargoAction>("Segment_Asteroids");
 		remove.transform.position = ship.position + ship.rotation * new Vector3(0f, 0f, 20f);
 		remove.Trigger();
 		Assert.Equal(3, CargoHolder.getAmount());
 		Assert.True(Engine.runUntil(() => CargoHolder.getAmount() == 4, 3f));
 
 		int credits = Player.getCurrent().getCredits();
-		atShip<DeliverCargoAction>(gs, typeof(ActionTrigger));
+		toShip(gs, placed<DeliverCargoAction>("Segment_Open"));
 		Engine.run(2f);
 		Assert.Equal(0, CargoHolder.getAmount());
 		Assert.Equal(credits + 400, Player.getCurrent().getCredits());
@@ -117,13 +117,10 @@ public class FlightEventsTests
 		GameSceneController gs = startFlight();
 		EnergyBar bar = Object.FindObjectOfType<EnergyBar>();
 		Transform ship = gs.player.spaceship.transform;
-		EnemyShip enemy = new GameObject("Enemy").AddComponent<EnemyShip>();
-		enemy.gameObject.AddComponent<Obstacle>();
-		Destructable hull = enemy.gameObject.AddComponent<Destructable>();
-		enemy.gameObject.AddComponent<PathFollower>().moving = false;
-		enemy.transform.position = ship.position + new Vector3(0f, 0f, 25f);
-		Engine.step();
+		EnemyShip enemy = placed<EnemyShip>("Segment_Debris");
 		Assert.Equal(enemy, EnemyShip.activeEnemy);
+		Destructable hull = enemy.GetComponent<Destructable>();
+		enemy.transform.position = ship.position + new Vector3(0f, 0f, 25f);
 
 		Input.setMouse(true, new Vector3(360f, 640f, 0f));
 		Assert.True(Engine.runUntil(() => hull.getHealth() == 0f, 3f));
@@ -138,11 +135,9 @@ public class FlightEventsTests
 		Assert.Equal((int)GameState.energy, bar.GetComponentsInChildren<UISprite>().Count(t => t.alpha == 1f));
 		Time.timeScale = 1f;
 
-		ProxyMine mine = atShip<ProxyMine>(gs, typeof(ActionTrigger));
-		mine.explosion = Engine.prefab(new GameObject("Blast")).AddComponent<Effect>();
-		mine.explosion.gameObject.AddComponent<PooledObject>();
+		ProxyMine mine = toShip(gs, Object.FindObjectOfType<ProxyMine>());
 		Engine.run(2.5f);
-		Assert.Contains(Engine.log, l => l.StartsWith("Ship hit by ProxyMine"));
+		Assert.Contains(Engine.log, l => l.StartsWith("Ship hit by Mine"));
 		Assert.False(mine);
 		Assert.NotNull(Object.FindObjectOfType<Effect>());
 		noErrors();
@@ -152,14 +147,8 @@ public class FlightEventsTests
 	public void AnEnemyEscapesWithTheMissionsLineOfFailure()
 	{
 		GameSceneController gs = startFlight();
-		EnemyShip enemy = new GameObject("Enemy").AddComponent<EnemyShip>();
-		PathFollower follower = enemy.gameObject.AddComponent<PathFollower>();
-		follower.moving = false;
-		EnemyEscapeAction escape = new GameObject("Escape").AddComponent<EnemyEscapeAction>();
-		escape.escapePath = new GameObject("EscapePath").AddComponent<Spline>();
-		escape.escapePath.AddSplineNode();
-		escape.escapePath.AddSplineNode().transform.localPosition = new Vector3(0f, 50f, 0f);
-		Engine.step();
+		EnemyEscapeAction escape = placed<EnemyEscapeAction>("Segment_Debris");
+		EnemyShip enemy = Object.FindObjectOfType<EnemyShip>();
 		string story = gs.missionController.getGenerationStory();
 
 		escape.Trigger();
@@ -179,23 +168,10 @@ public class FlightEventsTests
 		SectorMessage sector = Object.FindObjectOfType<SectorMessage>();
 		EnergyBar energy = Object.FindObjectOfType<EnergyBar>();
 
-		GameObject other = new GameObject("Other");
-		PlaySoundAction sound = other.AddComponent<PlaySoundAction>();
-		sound.soundClip = new AudioClip();
-		sound.soundClip.name = "Beep";
-		other.AddComponent<RewardAction>().scoreValue = 50;
-		ActionTrigger trigger = atShip<ActionTrigger>(gs, typeof(ZoneNameAction), typeof(AfterburnAction), typeof(ToggleHUDAction), typeof(LockControlsAction));
-		trigger.gameObject.AddComponent<MessageAction>().message = "hud_paused";
-		CharacterDialogAction dialog = trigger.gameObject.AddComponent<CharacterDialogAction>();
-		dialog.character = "captain";
-		dialog.dialog = "greeting";
-		trigger.GetComponent<AfterburnAction>().afterburnerEnabled = true;
-		trigger.GetComponent<ToggleHUDAction>().toggleName = "energy";
-		trigger.GetComponent<LockControlsAction>().enableShooting = false;
-		trigger.gameObject.AddComponent<TriggerOtherAction>().target = other;
+		toShip(gs, placed<MessageAction>("Segment_Gates"));
 		Engine.run(0.2f);
 		Assert.True(message.enabled);
-		Assert.Equal("Paused", message.text);
+		Assert.Equal("Low energy!", message.text);
 		Assert.Equal(Backdrop.get(gs.backgroundController.getBackdrop()).name, sector.zoneName.text);
 		Assert.Equal(GameState.getGalaxyNum().ToString(), sector.galaxyNumber.text);
 		Assert.True(sector.zoneName.enabled);
@@ -210,25 +186,14 @@ public class FlightEventsTests
 		Assert.False(sector.zoneName.enabled);
 
 		// a chain: the first step, its delay, an inactive step passed over, the last step
-		TriggerChain[] steps = new TriggerChain[3];
-		for (int i = 0; i < steps.Length; i++)
-		{
-			steps[i] = new GameObject("Step" + i).AddComponent<TriggerChain>();
-			if (i > 0) steps[i - 1].nextStep = steps[i];
-		}
-		steps[0].gameObject.AddComponent<HyperspaceAction>();
-		steps[1].gameObject.AddComponent<AfterburnAction>();
-		steps[2].gameObject.AddComponent<HyperspaceAction>().action = HyperspaceAction.Action.exitHyperspace;
-		steps[0].delay = 1f;
-		steps[1].stepActive = false;
-		ChainSequence sequence = new GameObject("Sequence").AddComponent<ChainSequence>();
-		sequence.chainStart = steps[0];
+		ChainSequence sequence = Object.FindObjectOfType<ChainSequence>();
+		TriggerChain last = sequence.chainStart.nextStep.nextStep;
 		sequence.Begin();
 		Engine.run(0.5f);
 		Assert.True(HyperspaceTunnel.inHyperspace);
-		Assert.False(steps[2].triggered);
+		Assert.False(last.triggered);
 		Engine.run(1f);
-		Assert.True(steps[2].triggered);
+		Assert.True(last.triggered);
 		Assert.False(HyperspaceTunnel.inHyperspace);
 		Assert.Equal(8f, GameState.speedBoost);
 		noErrors();

@@ -121,13 +121,7 @@ public class ResultsTests
 		player.replaceJob("job_first_flight", "job_deliver_cargo");
 		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
 		Assert.True(Engine.runUntil(() => !GameState.preflight, 10f));
-		ProgressToaster toaster = new GameObject("Toaster").AddComponent<ProgressToaster>();
-		toaster.messageText = toaster.gameObject.AddComponent<UILabel>();
-		toaster.progressText = new GameObject("Progress").AddComponent<UILabel>();
-		toaster.iconSprite = toaster.bar = toaster.gameObject.AddComponent<UISprite>();
-		toaster.stars = new GameObject("Stars").AddComponent<UIGrid>().gameObject.AddComponent<GridProgressBar>();
-		toaster.tweens = new UITweener[] { toaster.gameObject.AddComponent<TweenPosition>() };
-		toaster.gameObject.AddComponent<JobToaster>();
+		ProgressToaster toaster = Object.FindObjectOfType<ProgressToaster>();
 		Engine.step();
 		GameState.addToCounter(CounterJob.Type.deliver_cargo, 1);
 		Engine.step();

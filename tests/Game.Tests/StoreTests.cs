@@ -18,28 +18,26 @@ public class StoreTests
 		void UpdatePanel() { messages.Add("UpdatePanel"); }
 	}
 
-	static T under<T>(GameObject parent) where T : Component
+	// Opens the store from the "show me" button of the job to own ships, as the job bar does.
+	static GameObject storeMenu()
 	{
-		return node(parent, typeof(T).Name).AddComponent<T>();
-	}
-
-	static ResponseModal waitingModal()
-	{
-		GameObject go = new GameObject("ResponseModal");
-		go.SetActive(false);
-		ResponseModal modal = go.AddComponent<ResponseModal>();
-		modal.content = under<UILabel>(go).gameObject;
-		go.SetActive(true);
-		return modal;
+		TestGame.boot();
+		ShowMeButton showMe = new GameObject("ShowMe").AddComponent<ShowMeButton>();
+		showMe.destination = Job.get("job_own_ships").showMeMenu;
+		showMe.SendMessage("OnClick");
+		Engine.step();
+		Assert.True(Engine.runUntil(() => Menu.loadedMenuName == Scenes.STORE_MENU && Object.FindObjectOfType<GameLoad>() == null, 30f));
+		Engine.step();
+		return menu();
 	}
 
 	[Fact]
 	public void AShortfallOffersTheSmallestPackageWhoseBuyingIsUnpaidOrSaysNoneIsBigEnough()
 	{
-		TestGame.boot();
+		storeMenu();
 		Player player = Player.getCurrent();
 		int credits = player.getCredits();
-		ResponseModal modal = waitingModal();
+		ResponseModal modal = Object.FindObjectOfType<ResponseModal>();
 
 		Assert.False(Economy.impulseCheckCredits(player, credits + 500));
 		ImpulseBuyDialog dialog = Object.FindObjectOfType<ImpulseBuyDialog>();
@@ -62,14 +60,9 @@ public class StoreTests
 	[Fact]
 	public void APurchaseThatATestPaysForRewardsTurnsAdsOffAndTellsTheScreens()
 	{
-		TestGame.boot();
+		Heard heard = storeMenu().AddComponent<Heard>();
 		Player player = Player.getCurrent();
 		int premium = player.getPremium();
-		Heard heard = under<Heard>(menu());
-		PremiumTracker premiumShown = under<PremiumTracker>(menu());
-		premiumShown.text = under<UILabel>(premiumShown.gameObject);
-		CreditTracker creditsShown = under<CreditTracker>(menu());
-		creditsShown.text = under<UILabel>(creditsShown.gameObject);
 
 		GoogleIAB.paidByTest = sku => sku == "premium_small";
 		try
@@ -83,8 +76,8 @@ public class StoreTests
 		Engine.step();
 
 		Assert.Equal(premium + 10, player.getPremium());
-		Assert.Equal((premium + 10).ToString(), premiumShown.text.text);
-		Assert.Equal(player.getCredits().ToString(), creditsShown.text.text);
+		Assert.Equal((premium + 10).ToString(), Object.FindObjectOfType<PremiumTracker>().text.text);
+		Assert.Equal(player.getCredits().ToString(), Object.FindObjectOfType<CreditTracker>().text.text);
 		Assert.Contains("OnPurchase", heard.messages);
 		Assert.True(player.checkUnlock(AdManager.ADS_DISABLED));
 	}
@@ -92,11 +85,10 @@ public class StoreTests
 	[Fact]
 	public void RestoringGrantsNothingTheStoreDoesNotReportOwned()
 	{
-		TestGame.boot();
+		Heard heard = storeMenu().AddComponent<Heard>();
 		Player player = Player.getCurrent();
-		Heard heard = under<Heard>(menu());
 
-		under<RestorePurchasesButton>(heard.gameObject).SendMessage("OnClick");
+		Object.FindObjectOfType<RestorePurchasesButton>().SendMessage("OnClick");
 
 		Assert.False(player.checkUnlock(Reward.CREDIT_DOUBLER));
 		Assert.False(SaleItem.get("cruiser_pack").playerHasPurchased(player));
