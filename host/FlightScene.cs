@@ -296,6 +296,9 @@ public static partial class Scenes
 		case "Segment_Gates":
 			placeGateEvents(root);
 			break;
+		case "Segment_TutorialEnd":
+			pathTrigger(root, "TutorialComplete", 150f).AddComponent<TutorialCompleteAction>();
+			break;
 		}
 	}
 

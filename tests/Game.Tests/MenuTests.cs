@@ -235,7 +235,7 @@ public class MenuTests
 		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
 		Assert.True(Engine.runUntil(() => !GameState.preflight, 10f));
 		Assert.Equal(Tutorials.getIntroMission(), GameState.tutorial);
-		new GameObject("End").AddComponent<TutorialCompleteAction>().SendMessage("Trigger");
+		Assert.True(Engine.runUntil(() => GameState.tutorialComplete, 60f));
 		Tutorials.triggerHook(Tutorials.Hook.cargo, player);
 		new GameObject("EndRun").AddComponent<EndRunButton>().SendMessage("OnClick");
 		Assert.True(Engine.runUntil(() => Object.FindObjectOfType<ScoreScreenController>() != null, 10f));
