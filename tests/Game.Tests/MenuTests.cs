@@ -15,12 +15,7 @@ public class MenuTests
 	static CrewPanel[] crewMenu(Player player)
 	{
 		player.setCredits(2000);
-		ShowMeButton showMe = new GameObject("ShowMe").AddComponent<ShowMeButton>();
-		showMe.destination = Job.get("job_hire_crew").showMeMenu;
-		showMe.SendMessage("OnClick");
-		Engine.step();
-		Assert.True(Engine.runUntil(() => Menu.loadedMenuName == Scenes.CREW_MENU && Object.FindObjectOfType<GameLoad>() == null, 30f));
-		Engine.step();
+		TestGame.showMe("job_hire_crew", Scenes.CREW_MENU);
 		return Object.FindObjectOfType<CrewCarousel>().GetComponentsInChildren<CrewPanel>();
 	}
 

@@ -22,12 +22,7 @@ public class StoreTests
 	static GameObject storeMenu()
 	{
 		TestGame.boot();
-		ShowMeButton showMe = new GameObject("ShowMe").AddComponent<ShowMeButton>();
-		showMe.destination = Job.get("job_own_ships").showMeMenu;
-		showMe.SendMessage("OnClick");
-		Engine.step();
-		Assert.True(Engine.runUntil(() => Menu.loadedMenuName == Scenes.STORE_MENU && Object.FindObjectOfType<GameLoad>() == null, 30f));
-		Engine.step();
+		showMe("job_own_ships", Scenes.STORE_MENU);
 		return menu();
 	}
 

@@ -3,7 +3,8 @@
  * PlayerPrefs file), with the static state of the game, the plug-in stand-ins and the host as a
  * new process has it, and the scene builders registered. restart(): the same, on the save that is
  * there, as when the game is started again. boot() / toMenu(): load GameLoad and run until the
- * main menu is up. node() and menu() build the screens a test needs under the menu.
+ * main menu is up. node() and menu() build the screens a test needs under the menu. showMe():
+ * a job's "show me" click, run until that menu is up.
  */
 using System;
 using System.Collections;
@@ -68,6 +69,17 @@ public static class TestGame
 	public static GameObject menu()
 	{
 		return GameObject.FindGameObjectWithTag("UIBasePanel");
+	}
+
+	// Clicks a job's "show me" button, as the job bar does, and runs until that job's menu is up.
+	public static void showMe(string jobId, string menuName)
+	{
+		ShowMeButton button = new GameObject("ShowMe").AddComponent<ShowMeButton>();
+		button.destination = Job.get(jobId).showMeMenu;
+		button.SendMessage("OnClick");
+		Engine.step();
+		Assert.True(Engine.runUntil(() => Menu.loadedMenuName == menuName && UnityEngine.Object.FindObjectOfType<GameLoad>() == null, 30f));
+		Engine.step();
 	}
 
 	private static void snapshot()
