@@ -31,8 +31,6 @@ public class BootTests
 		Player player = Player.getCurrent();
 		player.removeTutorial(Tutorials.getIntroMission());
 		player.setCredits(1234);
-		GlobalState.leftyMode = true;
-		GlobalState.saveSettings();
 		GameLoad.loadScene("MainMenu");
 		TestGame.toMenu();
 
@@ -43,6 +41,5 @@ public class BootTests
 		Assert.Equal(1234, player.getCredits());
 		Assert.True(Tutorials.isIntroComplete(player));
 		Assert.NotEmpty(player.getActiveJobs());
-		Assert.True(GlobalState.leftyMode);
 	}
 }

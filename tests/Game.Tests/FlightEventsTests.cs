@@ -2,25 +2,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class FlightEventsTests
 {
-	// Boots with the intro done and the given crew hired, and presses play.
-	static GameSceneController startFlight(params string[] crew)
-	{
-		TestGame.boot();
-		Player player = Player.getCurrent();
-		player.removeTutorial(Tutorials.getIntroMission());
-		foreach (string id in crew)
-		{
-			player.setCredits(CrewMember.get(id).hireCost);
-			Assert.True(CrewMember.get(id).playerHire(player));
-		}
-		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
-		Assert.True(Engine.runUntil(() => !GameState.preflight, 30f));
-		return GameSceneController.find();
-	}
-
 	// Loads a segment scene beside the flight (its events go to the end of the path) and finds
 	// an object of the given type that it placed.
 	static T placed<T>(string scene) where T : Component

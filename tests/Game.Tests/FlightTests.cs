@@ -2,20 +2,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class FlightTests
 {
-	// Boots to the menu with the intro done and presses play: the boot runs again into the flight.
-	static GameSceneController startFlight()
-	{
-		TestGame.boot();
-		Random.seed = 7;
-		Player.getCurrent().removeTutorial(Tutorials.getIntroMission());
-		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
-		Assert.True(Engine.runUntil(() => !GameState.preflight, 30f));
-		return GameSceneController.find();
-	}
-
 	static void swipe(float dx)
 	{
 		Vector2 from = new Vector2(360f, 640f);
@@ -74,8 +64,7 @@ public class FlightTests
 	public void ObstaclesInTheLaneCostHealthUntilTheShipIsDisabledAndTheRunEnds()
 	{
 		GameSceneController gs = startFlight();
-		Engine.run(1f);
-		Assert.Contains(Obstacle.getActive(), o => o.GetComponent<Destructable>() != null);
+		Assert.True(Engine.runUntil(() => Obstacle.getActive().Any(o => o.GetComponent<Destructable>() != null), 10f));
 
 		Assert.True(Engine.runUntil(() => GameState.health < 3f, 60f));
 		Assert.True(Engine.runUntil(() => !GameState.alive, 120f));

@@ -138,6 +138,9 @@ public class MenuTests
 		Assert.Equal(other.id, player.getSelectedShip());
 	}
 
+	// Marks the zone's art, so that the copy shown behind the score can be found.
+	class ZoneArt : MonoBehaviour { }
+
 	[Fact]
 	public void TheZoneReachedIsUnlockedAndShownBehindTheScore()
 	{
@@ -146,10 +149,11 @@ public class MenuTests
 		Assert.False(zone.playerHasUnlocked(player));
 		GameState.reset();
 		GameState.backdrop = zone.id;
+		((GameObject)Resources.Load("Backgrounds/" + zone.prefab)).AddComponent<ZoneArt>();
 		Application.LoadLevel(Scenes.SCORE_MENU);
 		Engine.run(0.5f);
 		Assert.True(zone.playerHasUnlocked(player));
-		Assert.NotNull(Object.FindObjectOfType<LoadBackground>());
+		Assert.NotNull(Object.FindObjectOfType<ZoneArt>());
 		Assert.Contains(zone.id, Enumerable.Range(0, 30).Select(i => Backdrop.getRandomNewKey(player, "zone_home")));
 	}
 
@@ -215,7 +219,7 @@ public class MenuTests
 	{
 		Player player = booted();
 		Assert.Equal(Tutorials.getIntroMission(), player.nextTutorial());
-		// the leaderboard hidden for the first flight and the cargo screen gated by its tutorial
+		// the leaderboard hidden for the first flight and the cargo screen gated by its own tutorial
 		bool[] gatesOpen()
 		{
 			GameObject leaderboard = new GameObject("Leaderboard");
@@ -231,11 +235,10 @@ public class MenuTests
 		Assert.True(Engine.runUntil(() => !GameState.preflight, 10f));
 		Assert.Equal(Tutorials.getIntroMission(), GameState.tutorial);
 		Assert.True(Engine.runUntil(() => GameState.tutorialComplete, 60f));
-		Tutorials.triggerHook(Tutorials.Hook.cargo, player);
 		new GameObject("EndRun").AddComponent<EndRunButton>().SendMessage("OnClick");
 		Assert.True(Engine.runUntil(() => Object.FindObjectOfType<ScoreScreenController>() != null, 10f));
 		Assert.True(Tutorials.isIntroComplete(player));
 		Assert.Equal(Job.MAX_JOBS, player.getActiveJobs().Length);
-		Assert.Equal(new[] { true, true }, gatesOpen());
+		Assert.Equal(new[] { true, false }, gatesOpen());
 	}
 }

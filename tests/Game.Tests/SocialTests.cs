@@ -1,6 +1,7 @@
 /*
- * Facebook and the leaderboards (J20), each from a booted game: the screens are built here with
- * the components and fields the scripts use.
+ * Facebook and the leaderboards: logging in and out, the boards of computer players and of
+ * friends, the week's end with its rewards, and Play Game Services. Each test starts from a booted
+ * game; the screens are built here with the components and fields the scripts use.
  */
 using System.Linq;
 using UnityEngine;
@@ -116,7 +117,8 @@ public class SocialTests
 		Assert.True(ranks[0].myEntry.activeSelf);
 		Assert.Equal("9000000", ranks[0].score.text);
 		Assert.Equal(Character.get(NPCManager.getNPCS()[0].id).name, ranks.First(r => r.name.text == NPCManager.getNPCS()[0].firstName).name.text);
-		Assert.NotNull(ranks[1].pic.mainTexture);
+		SocialUser second = NPCManager.getNPCS().First(n => n.firstName == ranks[1].name.text);
+		Assert.Equal(System.IO.Path.GetFileName(second.picture), ranks[1].pic.mainTexture.name);
 
 		LeaderboardSelectButton select = node(menu(), "Distance").AddComponent<LeaderboardSelectButton>();
 		select.leaderboard = widget;

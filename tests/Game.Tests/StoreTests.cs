@@ -1,6 +1,7 @@
 /*
- * The store, ads and rate us (J18, J19), each from a booted game. Billing answers unpaid; only the
- * paid-purchase test makes it pay, through the stand-in's test hook.
+ * The store (impulse buys, purchases, restores), ads and rate us, each from a booted game.
+ * Billing answers unpaid; only the paid-purchase test makes it pay, through the stand-in's test
+ * hook.
  */
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,8 @@
  * PlayerPrefs file), with the static state of the game, the plug-in stand-ins and the host as a
  * new process has it, and the scene builders registered. restart(): the same, on the save that is
  * there, as when the game is started again. boot() / toMenu(): load GameLoad and run until the
- * main menu is up. node() and menu() build the screens a test needs under the menu. showMe():
+ * main menu is up. startFlight(): boot with the intro done and the given crew hired, and press
+ * play. node() and menu() build the screens a test needs under the menu. showMe():
  * a job's "show me" click, run until that menu is up.
  */
 using System;
@@ -41,6 +42,7 @@ public static class TestGame
 	{
 		Engine.reset();
 		PlayerPrefs.path = prefsPath;
+		UnityEngine.Random.seed = 1;
 		if (statics == null) snapshot();
 		else restore();
 		Scenes.registerAll();
@@ -55,6 +57,21 @@ public static class TestGame
 	public static void toMenu()
 	{
 		Assert.True(Program.bootToMenu(Program.BOOT_SECONDS), "menu not reached; last log: " + string.Join("\n", Engine.log.GetRange(Math.Max(0, Engine.log.Count - 10), Math.Min(10, Engine.log.Count))));
+	}
+
+	public static GameSceneController startFlight(params string[] crew)
+	{
+		boot();
+		Player player = Player.getCurrent();
+		player.removeTutorial(Tutorials.getIntroMission());
+		foreach (string id in crew)
+		{
+			player.setCredits(CrewMember.get(id).hireCost);
+			Assert.True(CrewMember.get(id).playerHire(player));
+		}
+		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
+		Assert.True(Engine.runUntil(() => !GameState.preflight, 30f));
+		return GameSceneController.find();
 	}
 
 	// A new child object of parent.
