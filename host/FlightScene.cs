@@ -8,7 +8,8 @@
  * Each row of the segment table gets a scene of its own name: a LevelSegment with a straight
  * Spline path and a GeneratorConfig, and on some the events a designer placed along the path
  * (cargo delivery and loss, an enemy with its escape and a mine, the gate's scripted events and
- * chain). Prefabs (the master path, obstacles, pickups, powerups,
+ * chain). The ship and what lies on the path have box colliders: one lane's size, or across the
+ * path for the triggers spanned over it. Prefabs (the master path, obstacles, pickups, powerups,
  * crates, shots, dialogs, HUD entries) are made once after each engine reset.
  */
 using System;
@@ -38,6 +39,9 @@ public static partial class Scenes
 	static CargoInventorySlot cargoSlotPrefab;
 	static HUDCrewEntry crewEntryPrefab;
 	const int ENERGY_TICKS = 10;
+	// the depth of a collider in one lane, and the width of a trigger across all of the path
+	const float IN_LANE = 2f;
+	const float ACROSS_PATH = 24f;
 
 	public static void registerFlight()
 	{
@@ -101,12 +105,12 @@ public static partial class Scenes
 		player.pathFollower.accelerator = rig.AddComponent<PlayerAccelerator>();
 
 		GameObject cameraRig = node(rig, "GameCamera");
-		cameraRig.transform.localPosition = new Vector3(0f, 3f, -12f);
 		player.gameCamera = cameraRig.AddComponent<GameCamera>();
 		GameObject lens = node(cameraRig, "Camera");
 		player.gameCamera.theCamera = lens.AddComponent<Camera>();
 		lens.AddComponent<Shake>();
 		node(lens, "Tunnel").AddComponent<HyperspaceTunnel>();
+		cameraRig.transform.localPosition = new Vector3(0f, 3f, -12f);
 
 		GameObject controls = node(rig, "Controls");
 		player.controls = controls.AddComponent<TouchControls>();
@@ -115,7 +119,7 @@ public static partial class Scenes
 
 		GameObject ship = node(controls, "Spaceship");
 		ship.tag = "SpaceshipController";
-		ship.AddComponent<BoxCollider>();
+		box(ship, IN_LANE);
 		player.spaceship = ship.AddComponent<SpaceshipController>();
 		player.movement = ship.AddComponent<SpaceshipMovement>();
 		player.afterburner = ship.AddComponent<Afterburner>();
@@ -124,7 +128,7 @@ public static partial class Scenes
 		player.weapon.superProjectile = superShotPrefab;
 		player.weapon.projectiles = new Projectile[] { shotPrefab };
 		player.weapon.projectileLevels = new float[] { float.MaxValue };
-		player.weapon.firingTarget = node(rig, "FiringTarget");
+		player.weapon.firingTarget = node(controls, "FiringTarget");
 		player.weapon.firingTarget.transform.localPosition = new Vector3(0f, 0f, 40f);
 
 		GameObject lines = node(rig, "SpeedLines");
@@ -153,6 +157,8 @@ public static partial class Scenes
 		HealthBar health = node(hud, "Health").AddComponent<HealthBar>();
 		health.healthText = label(health.gameObject, "Text");
 		health.finalFantasyText = hitTextPrefab;
+		health.damageEffect = node(health.gameObject, "Knock");
+		health.damageEffect.AddComponent<TweenPosition>().to = new Vector3(0f, -10f, 0f);
 
 		GameObject left = node(hud, "Left");
 		GameObject right = node(hud, "Right");
@@ -284,6 +290,7 @@ public static partial class Scenes
 		case "Segment_Debris":
 			GameObject enemy = at(root, "Enemy", 180f);
 			enemy.AddComponent<Obstacle>();
+			box(enemy, IN_LANE);
 			enemy.AddComponent<Destructable>();
 			enemy.AddComponent<PathFollower>().moving = false;
 			enemy.AddComponent<EnemyShip>();
@@ -291,7 +298,9 @@ public static partial class Scenes
 			escape.escapePath = node(root, "EscapePath").AddComponent<Spline>();
 			escape.escapePath.AddSplineNode().transform.localPosition = new Vector3(0f, 0f, 180f);
 			escape.escapePath.AddSplineNode().transform.localPosition = new Vector3(0f, 30f, 190f);
-			pathTrigger(root, "Mine", 60f).AddComponent<ProxyMine>().explosion = mineBlastPrefab;
+			GameObject mine = pathTrigger(root, "Mine", 60f);
+			mine.GetComponent<BoxCollider>().size = Vector3.one * IN_LANE;
+			mine.AddComponent<ProxyMine>().explosion = mineBlastPrefab;
 			break;
 		case "Segment_Gates":
 			placeGateEvents(root);
@@ -304,7 +313,7 @@ public static partial class Scenes
 
 	// The gate: entering it shows a message, the zone's name and a line from the captain, fires
 	// the afterburner, hides the energy bar, locks the weapon and sets off the reward beside it;
-	// leaving it gives all back. The hyperspace chain beside the gate runs when it is begun.
+	// leaving it gives all back. The hyperspace chain beside the gate runs when the ship passes it.
 	static void placeGateEvents(GameObject root)
 	{
 		GameObject gate = pathTrigger(root, "GateEnter", 80f);
@@ -329,31 +338,44 @@ public static partial class Scenes
 		show.enabledToggle = true;
 		exit.AddComponent<LockControlsAction>();
 
-		// the chain: into hyperspace, a second on, an afterburner step left inactive, out again
+		// the chain: into hyperspace, a second on, an afterburner step left inactive, out again;
+		// each step sets off the action on its target
 		TriggerChain[] steps = new TriggerChain[3];
 		for (int i = 0; i < steps.Length; i++)
 		{
 			steps[i] = at(root, "Step" + i, 100f).AddComponent<TriggerChain>();
+			steps[i].target = at(root, "StepAction" + i, 100f);
 			if (i > 0)
 			{
 				steps[i - 1].nextStep = steps[i];
 			}
 		}
-		steps[0].gameObject.AddComponent<HyperspaceAction>();
+		steps[0].target.AddComponent<HyperspaceAction>();
 		steps[0].delay = 1f;
-		steps[1].gameObject.AddComponent<AfterburnAction>();
+		steps[1].target.AddComponent<AfterburnAction>();
 		steps[1].stepActive = false;
-		steps[2].gameObject.AddComponent<HyperspaceAction>().action = HyperspaceAction.Action.exitHyperspace;
-		at(root, "Hyperspace", 100f).AddComponent<ChainSequence>().chainStart = steps[0];
+		steps[2].target.AddComponent<HyperspaceAction>().action = HyperspaceAction.Action.exitHyperspace;
+		GameObject hyperspace = pathTrigger(root, "Hyperspace", 100f);
+		hyperspace.AddComponent<ChainSequence>().chainStart = steps[0];
+		hyperspace.GetComponent<ActionTrigger>().triggerable = steps[0].gameObject;
 	}
 
-	// A trigger on the path that the ship sets off as it passes.
+	// A trigger across the path that the ship sets off as it passes, in any lane.
 	static GameObject pathTrigger(GameObject root, string name, float distance)
 	{
 		GameObject go = at(root, name, distance);
 		go.AddComponent<Obstacle>();
+		box(go, IN_LANE).size = new Vector3(ACROSS_PATH, IN_LANE, IN_LANE);
 		go.AddComponent<ActionTrigger>();
 		return go;
+	}
+
+	// The collider the physics finds the ship's contacts by: a cube of that side.
+	static BoxCollider box(GameObject go, float side)
+	{
+		BoxCollider collider = go.AddComponent<BoxCollider>();
+		collider.size = Vector3.one * side;
+		return collider;
 	}
 
 	// An object on the middle of the path at a distance from the segment's start.
@@ -473,6 +495,7 @@ public static partial class Scenes
 		o.leadBuffer = lead;
 		o.tailBuffer = tail;
 		go.AddComponent<PooledObject>().poolName = name;
+		box(go, IN_LANE);
 		return o;
 	}
 

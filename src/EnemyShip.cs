@@ -1,13 +1,39 @@
 /*
- * The ship a mission chases. While it flies it is the active enemy; as an Obstacle with a
+ * A ship a mission chases. While it flies it is one of the enemies in the scene; the active enemy
+ * is the one nearest ahead of the player, the one the player is chasing. As an Obstacle with a
  * Destructable beside it, shots break it, and when it escapes (EnemyEscapeAction) it leaves along
  * the escape path with its PathFollower, which takes it away at the path's end.
  */
 using UnityEngine;
+using System.Collections.Generic;
 
 public class EnemyShip : MonoBehaviour
 {
-	public static EnemyShip activeEnemy;
+	private static List<EnemyShip> flying = new List<EnemyShip>();
+
+	public static EnemyShip activeEnemy
+	{
+		get
+		{
+			GameSceneController controller = GameSceneController.find();
+			if (controller == null)
+			{
+				return null;
+			}
+			Transform player = controller.player.transform;
+			EnemyShip nearest = null;
+			foreach (EnemyShip enemy in flying)
+			{
+				Vector3 offset = enemy.transform.position - player.position;
+				if (Vector3.Dot(offset, player.rotation * Vector3.forward) > 0f
+					&& (nearest == null || offset.magnitude < Vector3.Distance(nearest.transform.position, player.position)))
+				{
+					nearest = enemy;
+				}
+			}
+			return nearest;
+		}
+	}
 
 	void Start()
 	{
@@ -16,7 +42,10 @@ public class EnemyShip : MonoBehaviour
 
 	void Restart()
 	{
-		activeEnemy = this;
+		if (!flying.Contains(this))
+		{
+			flying.Add(this);
+		}
 	}
 
 	void OnExplode()
@@ -39,9 +68,6 @@ public class EnemyShip : MonoBehaviour
 
 	private void leave()
 	{
-		if (activeEnemy == this)
-		{
-			activeEnemy = null;
-		}
+		flying.Remove(this);
 	}
 }

@@ -8,7 +8,7 @@ using UnityEngine;
 public class Projectile : MonoBehaviour
 {
 	public float damage;
-	public float speed = 60f;
+	public float speed = 150f;
 	public float lifetime = 1.5f;
 	public float hitRadius = 1.5f;
 

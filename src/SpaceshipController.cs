@@ -1,50 +1,27 @@
 /*
- * The player's ship. Each frame it finds the obstacles it touches (what the physics engine would
- * report) and tells each one once, as OnTriggerEnter with the ship's collider: pickups are picked
- * up (OnPickup), triggers fire themselves, and anything else hits the ship. A hit costs one health,
- * spins the ship (OnCollide) and shakes the camera. It also takes cargo into the hold and sends it
- * back onto the path.
+ * The player's ship. The physics tells it of each obstacle its collider begins to touch
+ * (OnTriggerEnter): pickups are picked up (OnPickup), triggers fire themselves, and anything else
+ * hits the ship. A hit costs one health, spins the ship (OnCollide) and shakes the camera. It also
+ * takes cargo into the hold and sends it back onto the path.
  */
 using UnityEngine;
-using System.Collections.Generic;
 
 public class SpaceshipController : MonoBehaviour
 {
-	public float hitRadius = 2f;
 	public float shakeTime = 0.4f;
 
-	private List<Obstacle> touching = new List<Obstacle>();
-
-	private void Update()
+	private void OnTriggerEnter(Collider other)
 	{
-		if (GameState.preflight || !GameState.alive)
+		Obstacle obstacle = other.GetComponent<Obstacle>();
+		if (obstacle == null || GameState.preflight || !GameState.alive)
 		{
 			return;
 		}
-		List<Obstacle> now = new List<Obstacle>();
-		foreach (Obstacle o in Obstacle.getActive())
+		if (obstacle.GetComponent<Pickup>() != null)
 		{
-			if (Vector3.Distance(o.transform.position, transform.position) <= hitRadius)
-			{
-				now.Add(o);
-				if (!touching.Contains(o))
-				{
-					touch(o);
-				}
-			}
+			obstacle.SendMessage("OnPickup", SendMessageOptions.DontRequireReceiver);
 		}
-		touching = now;
-	}
-
-	private void touch(Obstacle obstacle)
-	{
-		GameObject other = obstacle.gameObject;
-		other.SendMessage("OnTriggerEnter", collider, SendMessageOptions.DontRequireReceiver);
-		if (other.GetComponent<Pickup>() != null)
-		{
-			other.SendMessage("OnPickup", SendMessageOptions.DontRequireReceiver);
-		}
-		else if (other.GetComponent<ActionTrigger>() == null)
+		else if (obstacle.GetComponent<ActionTrigger>() == null)
 		{
 			doDamage(obstacle);
 		}

@@ -2,12 +2,12 @@
  * A step of an event chain (a sequence along the path, the roll-out of a score screen page). When
  * the step is executed it sends its message (Trigger, CountUp, Activate ...) to its target and its
  * children, waits its delay and executes the next step; a step that is not active passes straight
- * on. Skipping finishes the chain at once: each active step tells its target to Skip to its final
- * state.
+ * on. A path trigger that the ship passes starts the chain at its step (Trigger), once. Skipping
+ * finishes the chain at once: each active step tells its target to Skip to its final state.
  */
 using UnityEngine;
 
-public class TriggerChain : MonoBehaviour
+public class TriggerChain : MonoBehaviour, ITriggerable
 {
 	public GameObject target;
 	public string message = "Trigger";
@@ -29,6 +29,14 @@ public class TriggerChain : MonoBehaviour
 				waiting = false;
 				next();
 			}
+		}
+	}
+
+	public void Trigger()
+	{
+		if (!triggered)
+		{
+			ExecuteStep();
 		}
 	}
 

@@ -1,6 +1,7 @@
 // Stands in for the Unity engine (namespace UnityEngine): the frame loop and its driver (Engine),
 // Instantiate, the message calls, scene loading (Application) through scene builders registered
-// by the host, Time, Input set by the driver, Screen, Resources, Debug and PlayerPrefs.
+// by the host, Time, Input set by the driver, Screen, Resources, Debug and PlayerPrefs. The
+// colliders' contacts are in Physics.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +11,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public static class Engine
+    public static partial class Engine
     {
         public static float frameTime = 1f / 30f;
         public static string loadedLevel;
@@ -40,6 +41,8 @@ namespace UnityEngine
             behaviours.Clear();
             loads.Clear();
             doomed.Clear();
+            colliders.Clear();
+            overlapping.Clear();
             Resources.cache.Clear();
             Time.reset();
             Input.reset();
@@ -60,6 +63,7 @@ namespace UnityEngine
                     b.started = true;
                     call(b, "Start");
                 }
+            touchColliders();
             foreach (Component b in now)
                 if (b.started && runs(b)) call(b, "Update");
             destroyDue();
@@ -127,6 +131,7 @@ namespace UnityEngine
             c.attachedTo = go;
             go.components.Add(c);
             if (c is MonoBehaviour) behaviours.Add(c);
+            if (c is BoxCollider) colliders.Add((BoxCollider)c);
             return c;
         }
 
@@ -184,6 +189,7 @@ namespace UnityEngine
         {
             c.attachedTo.components.Remove(c);
             behaviours.Remove(c);
+            if (c is BoxCollider) colliders.Remove((BoxCollider)c);
             if (c.awoken) call(c, "OnDestroy");
             c.destroyed = true;
         }

@@ -23,6 +23,15 @@ public class FlightEventsTests
 		return c;
 	}
 
+	// Puts an object on the middle of the path, distance ahead of the ship, facing along it.
+	static T ahead<T>(GameSceneController gs, T c, float distance) where T : Component
+	{
+		Transform rig = gs.player.transform;
+		c.transform.position = rig.position + rig.rotation * new Vector3(0f, 0f, distance);
+		c.transform.rotation = rig.rotation;
+		return c;
+	}
+
 	static void noErrors()
 	{
 		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
@@ -79,20 +88,23 @@ public class FlightEventsTests
 		Assert.True(warning.enabled);
 
 		// a crate sent back onto the path ahead is picked up again
-		Transform ship = gs.player.spaceship.transform;
-		RemoveCargoAction remove = placed<RemoveCargoAction>("Segment_Asteroids");
-		remove.transform.position = ship.position + ship.rotation * new Vector3(0f, 0f, 20f);
+		RemoveCargoAction remove = ahead(gs, placed<RemoveCargoAction>("Segment_Asteroids"), 20f);
 		remove.Trigger();
 		Assert.Equal(3, CargoHolder.getAmount());
 		Assert.True(Engine.runUntil(() => CargoHolder.getAmount() == 4, 3f));
 
+		// the delivery point spans the path: passed in a side lane it sells; a crate keeps to its lane
 		int credits = Player.getCurrent().getCredits();
-		toShip(gs, placed<DeliverCargoAction>("Segment_Open"));
-		Engine.run(2f);
+		swipe(200f);
+		ahead(gs, placed<DeliverCargoAction>("Segment_Open"), 30f);
+		Engine.run(3f);
 		Assert.Equal(0, CargoHolder.getAmount());
 		Assert.Equal(credits + 400, Player.getCurrent().getCredits());
 		Assert.Equal(4, GameState.getCounter(CounterJob.Type.deliver_cargo));
 		Assert.Equal("+100", Object.FindObjectOfType<CargoSellEffect>().valueText.text);
+		ahead(gs, Object.Instantiate(crate) as Obstacle, 20f);
+		Engine.run(1f);
+		Assert.Equal(0, CargoHolder.getAmount());
 		noErrors();
 	}
 
@@ -102,6 +114,18 @@ public class FlightEventsTests
 		GameSceneController gs = startFlight();
 		EnergyBar bar = Object.FindObjectOfType<EnergyBar>();
 		Transform ship = gs.player.spaceship.transform;
+
+		// from a side lane, a rock ahead in that lane
+		swipe(200f);
+		Engine.run(0.5f);
+		Obstacle rock = Object.Instantiate(Object.FindObjectOfType<GeneratorConfig>().obstacleSets[0].obstacles[0]) as Obstacle;
+		rock.transform.position = ship.position + gs.player.transform.rotation * new Vector3(0f, 0f, 40f);
+		Input.setMouse(true, new Vector3(360f, 640f, 0f));
+		Assert.True(Engine.runUntil(() => rock.GetComponent<Destructable>().getHealth() == 0f, 2f));
+		Input.setMouse(false, Vector3.zero);
+		swipe(-200f);
+		Engine.run(2f);
+
 		EnemyShip enemy = placed<EnemyShip>("Segment_Debris");
 		Assert.Equal(enemy, EnemyShip.activeEnemy);
 		Destructable hull = enemy.GetComponent<Destructable>();
@@ -134,10 +158,14 @@ public class FlightEventsTests
 		GameSceneController gs = startFlight();
 		EnemyEscapeAction escape = placed<EnemyEscapeAction>("Segment_Debris");
 		EnemyShip enemy = Object.FindObjectOfType<EnemyShip>();
+		Application.LoadLevelAdditive("Segment_Debris");
+		Engine.step();
 		string story = gs.missionController.getGenerationStory();
 
+		// the enemy ahead escapes, not the one of the next segment
 		escape.Trigger();
-		Assert.Null(EnemyShip.activeEnemy);
+		Assert.NotNull(EnemyShip.activeEnemy);
+		Assert.NotEqual(enemy, EnemyShip.activeEnemy);
 		Assert.Equal(MissionStory.get(story).character, Transmission.getCurrentLocale());
 		Assert.Equal(Dialog.d("mission_" + story, "fail"), Transmission.getCurrentMessage());
 		Assert.True(Engine.runUntil(() => !enemy, 10f));
@@ -170,10 +198,11 @@ public class FlightEventsTests
 		Engine.run(3.5f);
 		Assert.False(sector.zoneName.enabled);
 
-		// a chain: the first step, its delay, an inactive step passed over, the last step
+		// the hyperspace chain, set off as the ship passes it: the first step, its delay, an
+		// inactive step passed over, the last step
 		ChainSequence sequence = Object.FindObjectOfType<ChainSequence>();
 		TriggerChain last = sequence.chainStart.nextStep.nextStep;
-		sequence.Begin();
+		ahead(gs, sequence, 10f);
 		Engine.run(0.5f);
 		Assert.True(HyperspaceTunnel.inHyperspace);
 		Assert.False(last.triggered);

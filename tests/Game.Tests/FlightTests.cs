@@ -6,18 +6,6 @@ using static TestGame;
 
 public class FlightTests
 {
-	static void swipe(float dx)
-	{
-		Vector2 from = new Vector2(360f, 640f);
-		Input.setTouches(new Touch(1, from, TouchPhase.Began));
-		Engine.step();
-		Input.setTouches(new Touch(1, new Vector2(from.x + dx, from.y), TouchPhase.Moved));
-		Engine.step();
-		Input.setTouches(new Touch(1, new Vector2(from.x + dx, from.y), TouchPhase.Ended));
-		Engine.step();
-		Input.setTouches();
-	}
-
 	static void click<T>() where T : Component
 	{
 		Object.FindObjectOfType<T>().SendMessage("OnClick");

@@ -4,7 +4,7 @@
  * new process has it, and the scene builders registered. restart(): the same, on the save that is
  * there, as when the game is started again. boot() / toMenu(): load GameLoad and run until the
  * main menu is up. startFlight(): boot with the intro done and the given crew hired, and press
- * play. node() and menu() build the screens a test needs under the menu. showMe():
+ * play; swipe() changes lanes. node() and menu() build the screens a test needs under the menu. showMe():
  * a job's "show me" click, run until that menu is up.
  */
 using System;
@@ -72,6 +72,19 @@ public static class TestGame
 		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
 		Assert.True(Engine.runUntil(() => !GameState.preflight, 30f));
 		return GameSceneController.find();
+	}
+
+	// A swipe across the screen by dx pixels, as a finger makes it.
+	public static void swipe(float dx)
+	{
+		Vector2 from = new Vector2(360f, 640f);
+		Input.setTouches(new Touch(1, from, TouchPhase.Began));
+		Engine.step();
+		Input.setTouches(new Touch(1, new Vector2(from.x + dx, from.y), TouchPhase.Moved));
+		Engine.step();
+		Input.setTouches(new Touch(1, new Vector2(from.x + dx, from.y), TouchPhase.Ended));
+		Engine.step();
+		Input.setTouches();
 	}
 
 	// A new child object of parent.
