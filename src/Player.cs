@@ -381,9 +381,22 @@ public class Player
 		data.tutorials.Add(tutorial);
 	}
 
+	/// <summary>
+	/// Takes a tutorial mission off the queue once it is flown; a mission that teaches a hook (its
+	/// id is the hook's counter key) sets that hook.
+	/// </summary>
 	public void removeTutorial(string tutorial)
 	{
-		data.tutorials.Remove(tutorial);
+		if (data.tutorials.Remove(tutorial))
+		{
+			foreach (Tutorials.Hook hook in Enum.GetValues(typeof(Tutorials.Hook)))
+			{
+				if (Tutorials.getCounterKey(hook) == tutorial)
+				{
+					Tutorials.triggerHook(hook, this);
+				}
+			}
+		}
 	}
 
 	/// <summary>

@@ -1,6 +1,7 @@
 /*
  * Tutorial progress on the Player. Each hook (a feature the player is taught) is complete once its
- * counter, "tutorial_" plus the hook name, is above zero; triggerHook sets it. The intro is the
+ * counter, "tutorial_" plus the hook name, is above zero; triggerHook sets it, and so does the
+ * tutorial mission of that id once it is flown to its end (Player.removeTutorial). The intro is the
  * tutorial mission named by the constant "introTutorial", queued for a new player; it is complete
  * once it is no longer the next tutorial to fly.
  */

@@ -11,6 +11,25 @@ public class FlightTests
 		Object.FindObjectOfType<T>().SendMessage("OnClick");
 	}
 
+	// Presses play on a button as a menu holds it, naming a tutorial or none, and runs into the
+	// flight; no crash ends it.
+	static void play(string tutorial)
+	{
+		LoadFlightButton button = new GameObject("Play").AddComponent<LoadFlightButton>();
+		button.tutorial = tutorial;
+		button.SendMessage("OnClick");
+		Assert.True(Engine.runUntil(() => GameSceneController.find() != null && !GameState.preflight, 30f));
+		GameState.health = 100f;
+	}
+
+	static void endRun()
+	{
+		click<PauseButton>();
+		Engine.run(0.5f);
+		click<EndRunButton>();
+		Assert.True(Engine.runUntil(() => Object.FindObjectOfType<ScoreScreenController>() != null, 10f));
+	}
+
 	// The run is over when the score screen has been loaded.
 	static bool ended()
 	{
@@ -33,7 +52,8 @@ public class FlightTests
 		Engine.run(0.5f);
 		Assert.Equal(-4f, player.controls.transform.localPosition.x, 1);
 
-		Engine.run(12f);
+		// no crate is placed before the cargo tutorial
+		Assert.False(Engine.runUntil(() => Object.FindObjectOfType<CargoCrate>() != null, 12f));
 		Assert.True(GameState.distance > 400f);
 		Assert.True(GameState.getScore() > 0);
 		Assert.True(Engine.log.Count(l => l.StartsWith("Loading: ")) >= 4);
@@ -46,6 +66,22 @@ public class FlightTests
 		Engine.step();
 		Assert.Equal("Left", Object.FindObjectOfType<PauseButton>().transform.parent.name);
 		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
+
+		// the cargo tutorial: ended early it sets no hook and stays queued; flown to its end it
+		// sets the hook, and the next run places crates
+		Player p = Player.getCurrent();
+		endRun();
+		play("tutorial_cargo");
+		endRun();
+		Assert.False(Tutorials.tutorialComplete(p, Tutorials.Hook.cargo));
+		play(string.Empty);
+		Assert.Equal("tutorial_cargo", GameState.tutorial);
+		Assert.True(Engine.runUntil(() => GameState.tutorialComplete, 30f));
+		endRun();
+		Assert.True(Tutorials.tutorialComplete(p, Tutorials.Hook.cargo));
+		play(string.Empty);
+		Assert.Equal(string.Empty, GameState.tutorial);
+		Assert.True(Engine.runUntil(() => Object.FindObjectOfType<CargoCrate>() != null, 30f));
 	}
 
 	[Fact]
