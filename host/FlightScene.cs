@@ -482,15 +482,19 @@ public static partial class Scenes
 		okDialogPrefab = prefab("OkDialog").AddComponent<OkDialog>();
 		okDialogPrefab.text = label(okDialogPrefab.gameObject, "Text");
 		okDialogPrefab.button = label(okDialogPrefab.gameObject, "Button");
+		okDialogPrefab.button.gameObject.AddComponent<CloseButton>().dialog = okDialogPrefab;
 
 		impulseBuyDialogPrefab = prefab("ImpulseBuyDialog").AddComponent<ImpulseBuyDialog>();
 		impulseBuyDialogPrefab.title = label(impulseBuyDialogPrefab.gameObject, "Title");
 		impulseBuyDialogPrefab.text = label(impulseBuyDialogPrefab.gameObject, "Text");
 		impulseBuyDialogPrefab.buttonOk = node(impulseBuyDialogPrefab.gameObject, "Buy").AddComponent<CallbackButton>();
+		node(impulseBuyDialogPrefab.gameObject, "NoThanks").AddComponent<CloseButton>().dialog = impulseBuyDialogPrefab;
 
 		rateUsDialogPrefab = prefab("RateUsDialog").AddComponent<RateUsDialog>();
 		rateUsDialogPrefab.buttonOk = node(rateUsDialogPrefab.gameObject, "Rate").AddComponent<CallbackButton>();
 		rateUsDialogPrefab.buttonNever = node(rateUsDialogPrefab.gameObject, "Never").AddComponent<CallbackButton>();
+		rateUsDialogPrefab.buttonOk.gameObject.AddComponent<CloseButton>().dialog = rateUsDialogPrefab;
+		rateUsDialogPrefab.buttonNever.gameObject.AddComponent<CloseButton>().dialog = rateUsDialogPrefab;
 	}
 
 	static Obstacle obstacle(string name, float lead, float tail)

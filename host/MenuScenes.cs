@@ -152,6 +152,10 @@ public static partial class Scenes
 		shipCrewIcons(root);
 		FleetBonusDisplay fleet = label(root, "FleetBonus").gameObject.AddComponent<FleetBonusDisplay>();
 		fleet.label = fleet.GetComponent<UILabel>();
+		fleet.dialog = prefab("ShipAbilityDialog").AddComponent<ShipAbilityDialog>();
+		fleet.dialog.ability = label(fleet.dialog.gameObject, "Ability");
+		fleet.dialog.fleetBonus = label(fleet.dialog.gameObject, "FleetBonus");
+		node(fleet.dialog.gameObject, "Close").AddComponent<CloseButton>().dialog = fleet.dialog;
 
 		PaintPanel paint = node(root, "Paint").AddComponent<PaintPanel>();
 		paint.carousel = carousel;
@@ -191,7 +195,8 @@ public static partial class Scenes
 		root.SetActive(true);
 	}
 
-	// A menu loaded over the main menu: an inactive UI root with its Menu, to be activated when built.
+	// A menu loaded over the main menu: an inactive UI root with its Menu and a button (and the back
+	// key) back to the main menu, to be activated when built.
 	static GameObject menuRoot(string name)
 	{
 		GameObject root = uiRoot(name);
@@ -199,6 +204,9 @@ public static partial class Scenes
 		root.SetActive(false);
 		root.AddComponent<Menu>().sceneName = name;
 		root.AddComponent<MenuAudio>().navigation = new AudioClip();
+		GameObject back = node(root, "Back");
+		back.AddComponent<ChangeSceneButton>().sceneName = MAIN_MENU;
+		back.AddComponent<BackButton>();
 		return root;
 	}
 

@@ -1,9 +1,9 @@
 /*
  * The state of the flight in progress: whether the ship is still before its start (preflight) or
  * alive, the sector, distance and speed, health, weapon energy and cargo room, the crew flying,
- * the score and coins picked up (with the player's multipliers on top), the powerups and bonuses
- * running, the job counters and the continues bought. reset() starts a new run with the flight
- * numbers of the player's ship (its ShipStat); the scene's own values (tutorial, sector, speed,
+ * the score and coins picked up (with the player's multipliers at the run's start on top), the
+ * powerups and bonuses running, the job counters and the continues bought. reset() starts a new
+ * run with the flight numbers of the player's ship (its ShipStat) and the player's multipliers; the scene's own values (tutorial, sector, speed,
  * backdrop) are kept, as the flight scene sets them when it loads.
  */
 using UnityEngine;
@@ -35,6 +35,8 @@ public static class GameState
 	private static int score;
 	private static int coins;
 	private static int continues;
+	private static float scoreMultiplier = 1f;
+	private static float creditMultiplier = 1f;
 	// the time (Time.time) at which each powerup and bonus runs out
 	private static Dictionary<string, float> powerups = new Dictionary<string, float>();
 	private static Dictionary<Powerup.Type, float> bonuses = new Dictionary<Powerup.Type, float>();
@@ -62,6 +64,8 @@ public static class GameState
 		score = 0;
 		coins = 0;
 		continues = 0;
+		scoreMultiplier = Multiplier.playerGetMultiplier(player, Multiplier.Type.Score).amount;
+		creditMultiplier = Multiplier.playerGetMultiplier(player, Multiplier.Type.Credits).amount;
 		powerups.Clear();
 		bonuses.Clear();
 		counters.Clear();
@@ -113,7 +117,7 @@ public static class GameState
 
 	public static float getScoreMultiplier()
 	{
-		return Multiplier.playerGetMultiplier(Player.getCurrent(), Multiplier.Type.Score).amount;
+		return scoreMultiplier;
 	}
 
 	public static int getCoins()
@@ -123,7 +127,7 @@ public static class GameState
 
 	public static int getCoinsMultiplied()
 	{
-		return (int)(coins * Multiplier.playerGetMultiplier(Player.getCurrent(), Multiplier.Type.Credits).amount);
+		return (int)(coins * creditMultiplier);
 	}
 
 	/// <summary>

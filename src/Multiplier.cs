@@ -1,8 +1,9 @@
 /*
- * Score and credit multipliers from the "multiplier" table. Each row has a type, the job stars
- * needed for it and its amount. A player's stars are the stars earned through jobs; the multiplier
- * in force is the best row of the type for the stars counted at the player's last update, kept in
- * the counter "multiplier_stars_" plus the type, so a bar can show the stars gained since.
+ * Score and credit multipliers from the "multiplier" table. Each row has a type, the stars needed
+ * for it and its amount. A player's score stars are the stars earned through jobs, the credit stars
+ * the crew's level-ups; the multiplier in force is the best row of the type for the stars counted
+ * at the player's last update, kept in the counter "multiplier_stars_" plus the type, so a bar can
+ * show the stars gained since.
  */
 using UnityEngine;
 
@@ -84,7 +85,7 @@ public class Multiplier : GameData
 
 	public static int playerGetStars(Player player, Type type)
 	{
-		return player.getCounter(Job.STARS);
+		return player.getCounter(type == Type.Credits ? CrewMember.TOTAL_LEVELS : Job.STARS);
 	}
 
 	public static void playerUpdateMutliplier(Player player, Type type)

@@ -395,10 +395,11 @@ namespace UnityEngine
         public TouchPhase phase { get { return touchPhase; } }
     }
 
-    // set by the driver: setMouse, setTouches; the device has no keys, so none is ever pressed
+    // set by the driver: setMouse, setTouches, pressKey
     public sealed class Input
     {
         static bool heldNext, held, heldBefore;
+        static KeyCode? keyNext, keyDown;
         static Vector3 mouseAt;
         static Touch[] current = new Touch[0];
 
@@ -411,10 +412,15 @@ namespace UnityEngine
         // the touches seen from the next step on, until set again
         public static void setTouches(params Touch[] touches) { current = touches ?? new Touch[0]; }
 
+        // a key that goes down in the next step, for that step only
+        public static void pressKey(KeyCode key) { keyNext = key; }
+
         internal static void beginStep()
         {
             heldBefore = held;
             held = heldNext;
+            keyDown = keyNext;
+            keyNext = null;
         }
 
         internal static void reset()
@@ -422,9 +428,10 @@ namespace UnityEngine
             heldNext = held = heldBefore = false;
             mouseAt = Vector3.zero;
             current = new Touch[0];
+            keyNext = keyDown = null;
         }
 
-        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKeyDown(KeyCode key) { return keyDown == key; }
         public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && held && !heldBefore; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && !held && heldBefore; }

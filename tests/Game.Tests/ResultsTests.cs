@@ -35,6 +35,10 @@ public class ResultsTests
 	public void TheScoreScreenTalliesTheRunAndCountsItUp()
 	{
 		Player player = booted();
+		// two job stars: the run's first-flight job brings the third, and a higher score multiplier
+		// from the next run on; this run keeps the one it was flown with
+		player.setCounter(Job.STARS, 2);
+		Multiplier.playerUpdateMutliplier(player, Multiplier.Type.Score);
 		int credits = player.getCredits();
 		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
 		Assert.True(Engine.runUntil(() => !GameState.preflight, 10f));
@@ -60,12 +64,21 @@ public class ResultsTests
 		// the trivial first-flight job is done: its star is paid and the next job of the order takes its slot
 		Assert.True(player.isObjectiveComplete("job_job_first_flight"));
 		Assert.Equal(new[] { "job_score", "job_fly_far", "job_hire_crew" }, player.getActiveJobs());
-		Assert.Equal(1, player.getCounter(Job.STARS));
+		Assert.Equal(3, player.getCounter(Job.STARS));
+		Assert.Equal(1f, GameState.getScoreMultiplier());
+		Assert.Equal(1.5f, Multiplier.playerGetMultiplier(player, Multiplier.Type.Score).amount);
 		screen.nextButton.SendMessage("OnClick");
 		Engine.run(4f);
-		Assert.Equal("1", find<MultiplierBar>("ScoreMultiplier").currentText.text);
+		Assert.Equal("3", find<MultiplierBar>("ScoreMultiplier").currentText.text);
 		Assert.Equal(Job.get("job_score").name, find<JobBar>("Job0").nameText.text);
 		Assert.Contains(Engine.log, l => l.Contains("score " + score));
+		Assert.Equal(score.ToString(), find<UILabel>("ScoreCount").text);
+
+		// hiring crew is done in a menu: its job offers "show me", which opens the crew menu
+		ShowMeButton showMe = find<JobBar>("Job2").showMeButton;
+		Assert.True(showMe.gameObject.activeSelf);
+		showMe.SendMessage("OnClick");
+		Assert.True(Engine.runUntil(() => Menu.loadedMenuName == Scenes.CREW_MENU, 30f));
 		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
 	}
 
@@ -75,7 +88,7 @@ public class ResultsTests
 		Player player = booted();
 		player.replaceJob("job_hire_crew", "job_levelup_crew");
 		CrewMember engineer = CrewMember.get(Constants.getString("tutorialCrewMember"));
-		engineer.playerAddExp(player, engineer.expForLevel(1));
+		engineer.playerAddExp(player, 2 * engineer.expForLevel(1));
 		engineer.playerLevelUp(player);
 		Tutorials.triggerHook(Tutorials.Hook.cargo, player);
 		player.setUnlock("ship_cruiser", true);
@@ -96,6 +109,12 @@ public class ResultsTests
 		ScoreScreenController screen = scoreScreen();
 		Assert.Equal(new[] { "job_hire_crew", "job_score", "job_unlock_cargo" }, player.getActiveJobs());
 		Assert.Equal(4, player.getCounter(Job.STARS));
+
+		// the crew's level-ups are the credit stars: the bar counts them as the save keeps them
+		MultiplierBar credit = find<MultiplierBar>("CreditsMultiplier");
+		Assert.True(player.getCounter(CrewMember.TOTAL_LEVELS) > 1);
+		Assert.Equal(player.getCounter(CrewMember.TOTAL_LEVELS).ToString(), credit.currentText.text);
+		Assert.Equal(Multiplier.playerGetMultiplier(player, Multiplier.Type.Credits).getAmountAsString(), credit.amountText.text);
 		screen.nextButton.SendMessage("OnClick");
 		Engine.run(4f);
 		SkipJobButton skip = find<JobBar>("Job2").skipButton;
