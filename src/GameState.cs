@@ -3,8 +3,9 @@
  * alive, the sector, distance and speed, health, weapon energy and cargo room, the crew flying,
  * the score and coins picked up (with the player's multipliers at the run's start on top), the
  * powerups and bonuses running, the job counters and the continues bought. reset() starts a new
- * run with the flight numbers of the player's ship (its ShipStat) and the player's multipliers; the scene's own values (tutorial, sector, speed,
- * backdrop) are kept, as the flight scene sets them when it loads.
+ * run with the flight numbers of the player's ship (its ShipStat) and the player's multipliers;
+ * the scene's own values (tutorial, sector, speed, backdrop) are kept, as the flight scene sets
+ * them when it loads.
  */
 using UnityEngine;
 using System.Collections.Generic;

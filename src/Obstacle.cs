@@ -1,8 +1,8 @@
 /*
  * Anything the generator places on the path: rocks, pickups, powerups, crates, mines. It keeps the
  * path clear for leadBuffer before it and tailBuffer after it, is drawn by its weight among the
- * others of its set, and is listed while it is in the scene so that the ship can find what it
- * touches.
+ * others of its set, and is listed while it is in the scene so that shots can find what they
+ * hit.
  */
 using UnityEngine;
 using System.Collections.Generic;
