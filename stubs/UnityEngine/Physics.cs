@@ -35,8 +35,9 @@ namespace UnityEngine
             overlapping = now;
             foreach ((BoxCollider a, BoxCollider b) in begun)
             {
-                if (a && b) a.gameObject.SendMessage("OnTriggerEnter", b, SendMessageOptions.DontRequireReceiver);
-                if (a && b) b.gameObject.SendMessage("OnTriggerEnter", a, SendMessageOptions.DontRequireReceiver);
+                if (!a || !b) continue;
+                a.gameObject.SendMessage("OnTriggerEnter", b, SendMessageOptions.DontRequireReceiver);
+                b.gameObject.SendMessage("OnTriggerEnter", a, SendMessageOptions.DontRequireReceiver);
             }
         }
 

@@ -11,14 +11,10 @@ public class FlightTests
 		Object.FindObjectOfType<T>().SendMessage("OnClick");
 	}
 
-	// Presses play on a button as a menu holds it, naming a tutorial or none, and runs into the
-	// flight; no crash ends it.
-	static void play(string tutorial)
+	// Presses play and flies a run that no crash ends.
+	static void playSafe(string tutorial)
 	{
-		LoadFlightButton button = new GameObject("Play").AddComponent<LoadFlightButton>();
-		button.tutorial = tutorial;
-		button.SendMessage("OnClick");
-		Assert.True(Engine.runUntil(() => GameSceneController.find() != null && !GameState.preflight, 30f));
+		play(tutorial);
 		GameState.health = 100f;
 	}
 
@@ -71,15 +67,15 @@ public class FlightTests
 		// sets the hook, and the next run places crates
 		Player p = Player.getCurrent();
 		endRun();
-		play("tutorial_cargo");
+		playSafe("tutorial_cargo");
 		endRun();
 		Assert.False(Tutorials.tutorialComplete(p, Tutorials.Hook.cargo));
-		play(string.Empty);
+		playSafe(string.Empty);
 		Assert.Equal("tutorial_cargo", GameState.tutorial);
 		Assert.True(Engine.runUntil(() => GameState.tutorialComplete, 30f));
 		endRun();
 		Assert.True(Tutorials.tutorialComplete(p, Tutorials.Hook.cargo));
-		play(string.Empty);
+		playSafe(string.Empty);
 		Assert.Equal(string.Empty, GameState.tutorial);
 		Assert.True(Engine.runUntil(() => Object.FindObjectOfType<CargoCrate>() != null, 30f));
 	}

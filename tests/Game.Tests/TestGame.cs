@@ -4,8 +4,9 @@
  * new process has it, and the scene builders registered. restart(): the same, on the save that is
  * there, as when the game is started again. boot() / toMenu(): load GameLoad and run until the
  * main menu is up. startFlight(): boot with the intro done and the given crew hired, and press
- * play; swipe() changes lanes. node() and menu() build the screens a test needs under the menu. showMe():
- * a job's "show me" click, run until that menu is up.
+ * play (play() presses it from anywhere); swipe() changes lanes. node() and menu() build the
+ * screens a test needs under the menu. showMe(): a job's "show me" click, run until that menu is
+ * up.
  */
 using System;
 using System.Collections;
@@ -69,9 +70,17 @@ public static class TestGame
 			player.setCredits(CrewMember.get(id).hireCost);
 			Assert.True(CrewMember.get(id).playerHire(player));
 		}
-		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
-		Assert.True(Engine.runUntil(() => !GameState.preflight, 30f));
+		play(string.Empty);
 		return GameSceneController.find();
+	}
+
+	// Presses play on a button as a menu holds it, naming a tutorial or none, and runs into the flight.
+	public static void play(string tutorial)
+	{
+		LoadFlightButton button = new GameObject("Play").AddComponent<LoadFlightButton>();
+		button.tutorial = tutorial;
+		button.SendMessage("OnClick");
+		Assert.True(Engine.runUntil(() => GameSceneController.find() != null && !GameState.preflight, 30f));
 	}
 
 	// A swipe across the screen by dx pixels, as a finger makes it.
