@@ -22,13 +22,14 @@ public class EnemyShip : MonoBehaviour
 			}
 			Transform player = controller.player.transform;
 			EnemyShip nearest = null;
+			float nearestDistance = float.MaxValue;
 			foreach (EnemyShip enemy in flying)
 			{
 				Vector3 offset = enemy.transform.position - player.position;
-				if (Vector3.Dot(offset, player.rotation * Vector3.forward) > 0f
-					&& (nearest == null || offset.magnitude < Vector3.Distance(nearest.transform.position, player.position)))
+				if (Vector3.Dot(offset, player.rotation * Vector3.forward) > 0f && offset.magnitude < nearestDistance)
 				{
 					nearest = enemy;
+					nearestDistance = offset.magnitude;
 				}
 			}
 			return nearest;
