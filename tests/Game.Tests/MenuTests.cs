@@ -231,8 +231,7 @@ public class MenuTests
 		}
 		Assert.Equal(new[] { false, false }, gatesOpen());
 
-		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
-		Assert.True(Engine.runUntil(() => !GameState.preflight, 10f));
+		TestGame.play(string.Empty);
 		Assert.Equal(Tutorials.getIntroMission(), GameState.tutorial);
 		Assert.True(Engine.runUntil(() => GameState.tutorialComplete, 60f));
 		new GameObject("EndRun").AddComponent<EndRunButton>().SendMessage("OnClick");

@@ -40,8 +40,7 @@ public class ResultsTests
 		player.setCounter(Job.STARS, 2);
 		Multiplier.playerUpdateMutliplier(player, Multiplier.Type.Score);
 		int credits = player.getCredits();
-		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
-		Assert.True(Engine.runUntil(() => !GameState.preflight, 10f));
+		TestGame.play(string.Empty);
 		Engine.run(6f);
 		GameState.addCoins(30);
 		new GameObject("EndRun").AddComponent<EndRunButton>().SendMessage("OnClick");
@@ -138,8 +137,7 @@ public class ResultsTests
 	{
 		Player player = booted();
 		player.replaceJob("job_first_flight", "job_deliver_cargo");
-		new GameObject("Play").AddComponent<LoadFlightButton>().SendMessage("OnClick");
-		Assert.True(Engine.runUntil(() => !GameState.preflight, 10f));
+		TestGame.play(string.Empty);
 		ProgressToaster toaster = Object.FindObjectOfType<ProgressToaster>();
 		Engine.step();
 		GameState.addToCounter(CounterJob.Type.deliver_cargo, 1);

@@ -80,7 +80,7 @@ public static class TestGame
 		LoadFlightButton button = new GameObject("Play").AddComponent<LoadFlightButton>();
 		button.tutorial = tutorial;
 		button.SendMessage("OnClick");
-		Assert.True(Engine.runUntil(() => GameSceneController.find() != null && !GameState.preflight, 30f));
+		Assert.True(Engine.runUntil(() => GameSceneController.find() != null && !GameState.preflight, 10f));
 	}
 
 	// A swipe across the screen by dx pixels, as a finger makes it.
