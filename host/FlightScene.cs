@@ -39,7 +39,7 @@ public static partial class Scenes
 	static CargoInventorySlot cargoSlotPrefab;
 	static HUDCrewEntry crewEntryPrefab;
 	const int ENERGY_TICKS = 10;
-	// the depth of a collider in one lane, and the width of a trigger across all of the path
+	// the depth of a collider in one lane, and the width and height of a trigger across all of the path
 	const float IN_LANE = 2f;
 	const float ACROSS_PATH = 24f;
 
@@ -365,12 +365,13 @@ public static partial class Scenes
 		hyperspace.GetComponent<ActionTrigger>().triggerable = steps[0].gameObject;
 	}
 
-	// A trigger across the path that the ship sets off as it passes, in any lane.
+	// A trigger across the path that the ship sets off as it passes, in any lane, however the
+	// segment is rolled about the path.
 	static GameObject pathTrigger(GameObject root, string name, float distance)
 	{
 		GameObject go = at(root, name, distance);
 		go.AddComponent<Obstacle>();
-		box(go, IN_LANE).size = new Vector3(ACROSS_PATH, IN_LANE, IN_LANE);
+		box(go, IN_LANE).size = new Vector3(ACROSS_PATH, ACROSS_PATH, IN_LANE);
 		go.AddComponent<ActionTrigger>();
 		return go;
 	}

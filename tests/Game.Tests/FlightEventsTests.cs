@@ -93,10 +93,11 @@ public class FlightEventsTests
 		Assert.Equal(3, CargoHolder.getAmount());
 		Assert.True(Engine.runUntil(() => CargoHolder.getAmount() == 4, 3f));
 
-		// the delivery point spans the path: passed in a side lane it sells; a crate keeps to its lane
+		// the delivery point spans the path: passed in a side lane it sells, in a segment rolled a
+		// quarter turn too; a crate keeps to its lane
 		int credits = Player.getCurrent().getCredits();
 		swipe(200f);
-		ahead(gs, placed<DeliverCargoAction>("Segment_Open"), 30f);
+		ahead(gs, placed<DeliverCargoAction>("Segment_Open"), 30f).transform.Rotate(new Vector3(0f, 0f, 90f));
 		Engine.run(3f);
 		Assert.Equal(0, CargoHolder.getAmount());
 		Assert.Equal(credits + 400, Player.getCurrent().getCredits());
