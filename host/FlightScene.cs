@@ -8,7 +8,7 @@
  * Each row of the segment table gets a scene of its own name: a LevelSegment with a straight
  * Spline path and a GeneratorConfig, and on some the events a designer placed along the path
  * (cargo delivery and loss, an enemy with its escape and a mine, the gate's scripted events and
- * chain, the tutorials' last lesson and end). The ship and what lies on the path have box colliders: one lane's size, or across the
+ * chain, the cargo lesson, the tutorials' end). The ship and what lies on the path have box colliders: one lane's size, or across the
  * path for the triggers spanned over it. Prefabs (the master path, obstacles, pickups, powerups,
  * crates, shots, dialogs, HUD entries) are made once after each engine reset.
  */
@@ -305,12 +305,14 @@ public static partial class Scenes
 		case "Segment_Gates":
 			placeGateEvents(root);
 			break;
-		case "Segment_TutorialEnd":
-			// the last lesson: a crate in the middle lane, then a delivery point, then the end
+		case "Segment_CargoLesson":
+			// the cargo lesson: a crate in the middle lane, then a delivery point
 			Transform crate = (UnityEngine.Object.Instantiate(cratePrefab) as Obstacle).transform;
 			crate.parent = root.transform;
 			crate.localPosition = new Vector3(0f, 0f, 40f);
 			pathTrigger(root, "CargoDelivery", 100f).AddComponent<DeliverCargoAction>();
+			break;
+		case "Segment_TutorialEnd":
 			pathTrigger(root, "TutorialComplete", 150f).AddComponent<TutorialCompleteAction>();
 			break;
 		}

@@ -233,9 +233,14 @@ public class MenuTests
 
 		TestGame.play(string.Empty);
 		Assert.Equal(Tutorials.getIntroMission(), GameState.tutorial);
-		Assert.True(Engine.runUntil(() => GameState.tutorialComplete, 60f));
+		// flown to its end, the intro teaches no cargo: no crate picked up, no delivery, the credits the coins
+		Assert.True(Engine.runUntil(() => GameState.tutorialComplete || CargoHolder.getAmount() > 0, 60f));
+		Assert.Equal(0, CargoHolder.getAmount());
+		Assert.True(GameState.tutorialComplete);
 		new GameObject("EndRun").AddComponent<EndRunButton>().SendMessage("OnClick");
 		Assert.True(Engine.runUntil(() => Object.FindObjectOfType<ScoreScreenController>() != null, 10f));
+		Assert.Equal(GameState.getCoins(), player.getCredits());
+		Assert.Equal(0, GameState.getCounter(CounterJob.Type.deliver_cargo));
 		Assert.True(Tutorials.isIntroComplete(player));
 		Assert.Equal(Job.MAX_JOBS, player.getActiveJobs().Length);
 		Assert.Equal(new[] { true, false }, gatesOpen());
