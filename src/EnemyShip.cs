@@ -26,10 +26,11 @@ public class EnemyShip : MonoBehaviour
 			foreach (EnemyShip enemy in flying)
 			{
 				Vector3 offset = enemy.transform.position - player.position;
-				if (Vector3.Dot(offset, player.rotation * Vector3.forward) > 0f && offset.magnitude < nearestDistance)
+				float distance = offset.magnitude;
+				if (Vector3.Dot(offset, player.rotation * Vector3.forward) > 0f && distance < nearestDistance)
 				{
 					nearest = enemy;
-					nearestDistance = offset.magnitude;
+					nearestDistance = distance;
 				}
 			}
 			return nearest;
