@@ -17,7 +17,7 @@ public class CargoInventorySlot : MonoBehaviour
     {
         crate.transform.localPosition = Vector3.MoveTowards(crate.transform.localPosition, Vector3.zero, TRANSLATION_SPEED * Time.deltaTime);
         crate.transform.localRotation = Quaternion.RotateTowards(crate.transform.localRotation, Quaternion.identity, ROTATION_SPEED * Time.deltaTime);
-        crate.transform.localScale = Vector3.MoveTowards(crate.transform.localScale, Vector3.one, TRANSLATION_SPEED * Time.deltaTime);
+        crate.transform.localScale = Vector3.MoveTowards(crate.transform.localScale, Vector3.one, SCALE_SPEED * Time.deltaTime);
     }
 
     public void doSell()

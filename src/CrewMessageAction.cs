@@ -36,7 +36,7 @@ public class CrewMessageAction : MonoBehaviour, ITriggerable
     public void Trigger()
     {
         string[] crewList = GameState.activeCrew;
-        if (crewList.Length > 0 && Random.Range(0f, 0.1f) < chance)
+        if (crewList.Length > 0 && Random.Range(0f, 1f) < chance)
         {
             if (this.wholeCrew == true)
             {

@@ -33,6 +33,7 @@ public class Pickup : MonoBehaviour
 			if (this.magnetEffect != null)
 			{
 				ObjectPool.Destroy(this.magnetEffect.gameObject, 0f);
+				this.magnetEffect = null;
 			}
 			ObjectPool.Destroy(base.gameObject, 0f);
 		}

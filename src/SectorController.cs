@@ -9,7 +9,7 @@ public class SectorController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		generatingSector = startSector;
-		GameState.sector = startSector;
+		GameState.sector = -1;
 		enterSector(startSector , false);
 	}
 		

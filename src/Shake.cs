@@ -23,7 +23,7 @@ public class Shake : MonoBehaviour
         if (shakeTime > 0 || currentOffset != targetOffset)
         {
             currentOffset = Vector3.MoveTowards(
-                currentOffset, targetOffset, amplitude * frequency);
+                currentOffset, targetOffset, amplitude * frequency * Time.deltaTime);
             transform.localPosition = startPosition + currentOffset;
 
             if (shakeTime > 0)
@@ -50,7 +50,7 @@ public class Shake : MonoBehaviour
 
     public void doShake(float time)
     {
-        startPosition = transform.localPosition;
+        startPosition = transform.localPosition - currentOffset;
         shakeTime = time;
     }
 }

@@ -79,7 +79,7 @@ public class TouchControls : MonoBehaviour
             {
                 ProcessTouch(touch.fingerId, touch.position, Phase.update);
             }
-            if (touch.phase == TouchPhase.Ended)
+            if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
             {
                 ProcessTouch(touch.fingerId, touch.position, Phase.end);
             }

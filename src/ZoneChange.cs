@@ -104,7 +104,7 @@ public class ZoneChange : MonoBehaviour
 				base.renderer.materials[i].color = Color.Lerp(this.coloursStart[num], this.colours[num], t);
 				num++;
 			}
-			else if (num2 < this.excludeColours.Length)
+			else if (flag && num2 < this.excludeColours.Length)
 			{
 				base.renderer.materials[i].color = Color.Lerp(this.excludeColoursStart[num2], this.excludeColours[num2], t);
 				num2++;

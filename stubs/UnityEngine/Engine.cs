@@ -382,7 +382,7 @@ namespace UnityEngine
     }
 
     public enum KeyCode { Escape = 27 }
-    public enum TouchPhase { Began, Moved, Ended }
+    public enum TouchPhase { Began, Moved, Ended, Canceled }
 
     public struct Touch
     {

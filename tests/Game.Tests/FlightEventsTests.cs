@@ -66,6 +66,20 @@ public class FlightEventsTests
 		Assert.False(GameState.isBonusActive(Powerup.Type.EnergyRecharge));
 		Assert.False(display.gameObject.activeSelf);
 		Assert.Equal("", Transmission.getCurrentLocale());
+
+		// a crew remark made at a chance of one in twenty is heard about once in twenty triggers
+		GameState.health = 100f;
+		CrewMessageAction remark = new GameObject("Remark").AddComponent<CrewMessageAction>();
+		remark.dialog_key = "use_powerup";
+		remark.chance = 0.05f;
+		int heard = 0;
+		for (int i = 0; i < 20; i++)
+		{
+			remark.Trigger();
+			if (Transmission.getCurrentLocale() == "engineer") heard++;
+			Engine.run(3.1f);
+		}
+		Assert.InRange(heard, 0, 3);
 		noErrors();
 	}
 

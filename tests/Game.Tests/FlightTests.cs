@@ -86,6 +86,13 @@ public class FlightTests
 		GameSceneController gs = startFlight();
 		Assert.True(Engine.runUntil(() => Obstacle.getActive().Any(o => o.GetComponent<Destructable>() != null), 10f));
 
+		// a hit while the camera still shakes from the one before: the camera comes back to rest
+		Transform lens = gs.player.gameCamera.theCamera.transform;
+		gs.player.spaceship.doDamage(null);
+		Engine.run(0.1f);
+		gs.player.spaceship.doDamage(null);
+		Assert.True(Engine.runUntil(() => lens.localPosition == Vector3.zero, 2f));
+
 		Assert.True(Engine.runUntil(() => GameState.health < 3f, 60f));
 		Assert.True(Engine.runUntil(() => !GameState.alive, 120f));
 		Assert.Equal(0f, GameState.health);
