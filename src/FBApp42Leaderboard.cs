@@ -117,8 +117,8 @@ public class FBApp42Leaderboard : ILeaderboardData
 				leaderboardsToLoad = 4;
 				leaderboardService.GetTopNRankersFromFacebook("high_score",
 				                                              FB.AccessToken,
-				                                              lastWeek,
-				                                              nextWeek,
+				                                              TimeZone.CurrentTimeZone.ToUniversalTime(lastWeek),
+				                                              TimeZone.CurrentTimeZone.ToUniversalTime(nextWeek),
 				                                              10,
 				                                              new GetSnapshotCallback(LeaderboardManager.Type.ScoreWeekly, lastWeek, nextWeek));
 			}

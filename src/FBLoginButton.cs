@@ -2,7 +2,7 @@
  * Facebook login button. Each frame it shows a connection error if the client is missing or not
  * initialized. Otherwise it shows the busy display while the user loads, and the logged-out prompt
  * only before any login attempt. Once an attempt finishes, the label shows the client's last
- * error, which is empty unless a login or data load has failed.
+ * error, which is empty unless that attempt's login or data load has failed.
  */
 using UnityEngine;
 

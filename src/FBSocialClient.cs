@@ -36,6 +36,7 @@ public class FBSocialClient {
 	}
 
 	public void login(){
+		lastError = string.Empty;
 		if(!fakeFB){
 			loadingUser = true;
 			Track.instance.socialLogin("facebook_start");
@@ -93,8 +94,8 @@ public class FBSocialClient {
 		if (result.Error == null){
 			loadingUser = false;
 			Debug.Log("Fabeook User Data Returned");
-			// Regex.Unescape removes backslash escapes such as \/ before the text is parsed.
-			string json = System.Text.RegularExpressions.Regex.Unescape(result.Text);
+			// The parser reads the backslash escapes (\/, \", \\) within the text itself.
+			string json = result.Text;
 			Debug.Log(json);
 			JSONObject data = new JSONObject(json);
 			userData = new Dictionary<string, JSONObject>();

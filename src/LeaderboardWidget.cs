@@ -83,6 +83,7 @@ public class LeaderboardWidget : MonoBehaviour
         List<SocialUser> users = GlobalState.leaderboardManager.getSortedScoreList(type);
         int userCount = users.Count;
         int myRank = 0;
+        int shown = 0;
         for (int j = 0; j < userCount; j++)
         {
             int score = users[j].getScore(type);
@@ -90,9 +91,9 @@ public class LeaderboardWidget : MonoBehaviour
             if (score > 0 || userId == "current_user_id")
             {
                 LeaderboardEntry newEntry;
-                if (j < this.entries.Count)
+                if (shown < this.entries.Count)
                 {
-                    newEntry = entries[j];
+                    newEntry = entries[shown];
 
                 }
                 else
@@ -111,6 +112,7 @@ public class LeaderboardWidget : MonoBehaviour
                     this.entries.Add(newEntry);
                 }
                 newEntry.gameObject.SetActive(true);
+                shown++;
                 newEntry.setUser(j, users[j], type);
                 if (users[j].id == "current_user_id")
                 {
@@ -140,8 +142,8 @@ public class LeaderboardWidget : MonoBehaviour
         grid.cellWidth = entryWidget.width;
         grid.Reposition();
         BoxCollider background = grid.collider as BoxCollider;
-        background.center = new Vector3(1, entryWidget.height * (entries.Count - 1) / -2, 0);
-        background.size = new Vector3(entryWidget.width, entryWidget.height * (entries.Count - 1), 1);
+        background.center = new Vector3(1, entryWidget.height * (shown - 1) / -2, 0);
+        background.size = new Vector3(entryWidget.width, entryWidget.height * (shown - 1), 1);
 
         scrollView.ResetPosition();
         if (myRank > visibleEntries)

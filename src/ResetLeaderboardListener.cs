@@ -43,7 +43,7 @@ public class ResetLeaderboardListener : MonoBehaviour
                 player.clearWeeklyHighScore();
             }
             player.setTimeStamp("leaderboard_update", DateTime.Now);
-            if (GlobalState.leaderboardManager.isAvailable())
+            if (GlobalState.leaderboardManager != null && GlobalState.leaderboardManager.isAvailable())
             {
                 GlobalState.leaderboardManager.reset();
             }

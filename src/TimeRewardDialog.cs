@@ -13,8 +13,8 @@ public class TimeRewardDialog : GenericDialog
         LeaderboardSnapshot snapshot = GlobalState.leaderboardManager.getHistoricalData(type);
         List<string> sorted = snapshot.getSortedList();
         entry1.setUser(sorted[0], snapshot);
-        entry2.setUser(sorted[1], snapshot);
-        entry3.setUser(sorted[2], snapshot);
+        if (sorted.Count > 1) entry2.setUser(sorted[1], snapshot); else entry2.gameObject.SetActive(false);
+        if (sorted.Count > 2) entry3.setUser(sorted[2], snapshot); else entry3.gameObject.SetActive(false);
         int place = snapshot.getPlayerPlace();
         bool inTop3 = place < 4;
         LeaderboardReward reward = LeaderboardReward.getLeaderboardPlace(type, place);

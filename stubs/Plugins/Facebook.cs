@@ -1,6 +1,7 @@
 // Stand-in for the Facebook SDK for Unity (6.x API: FB.Init/Login/API, FBResult). Sign-in is not
-// rebuilt: Login signs in a local user (this machine's user name, no friends, no picture) with a
-// local token, and API answers the Graph queries on "/me" from that user's data.
+// rebuilt: Login signs in a local user (named by localUser, this machine's user name unless a
+// driver sets it; no friends, no picture) with a local token, and API answers the Graph queries on
+// "/me" from that user's data.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +19,7 @@ namespace Facebook
 
 public sealed class FB
 {
+    public static string localUser = Environment.UserName;
     private static string userId;
     private static string accessToken;
 
@@ -32,7 +34,7 @@ public sealed class FB
 
     public static void Login(string scope = "", Facebook.FacebookDelegate callback = null)
     {
-        userId = Environment.UserName;
+        userId = localUser;
         accessToken = Guid.NewGuid().ToString("N");
         Debug.Log("FB: logged in " + userId);
         string text = json(w =>

@@ -66,6 +66,7 @@ public class SocialTests
 	public void LoggingInAndOutOfFacebookShowsOnTheButtonsAndIsRemembered()
 	{
 		TestGame.boot();
+		FB.localUser = "Jo \"Ace\" O\\Neil"; // a name that the user data sends escaped
 		FBLoginButton login = node(menu(), "Login").AddComponent<FBLoginButton>();
 		login.loggedoutDisplay = node(login.gameObject, "LoggedOut");
 		login.thinkingDisplay = node(login.gameObject, "Thinking");
@@ -158,6 +159,14 @@ public class SocialTests
 		Engine.step();
 		Assert.Equal("12", bar.rewardText1.text);
 		Assert.Equal("7", bar.rewardText2.text);
+
+		// the distance board leaves off the friend who has none, ahead of the player who has none
+		// either; shown again, it makes no more entries than it shows
+		LeaderboardWidget distance = leaderboard(LeaderboardManager.Type.Distance);
+		Engine.run(0.1f);
+		distance.setType(LeaderboardManager.Type.Distance);
+		Assert.Equal(NPCManager.getNPCS().Count + 1, shown(distance).Length);
+		Assert.Equal(shown(distance).Length, distance.entries.Count);
 		GlobalState.fb.logout();
 	}
 
@@ -193,6 +202,13 @@ public class SocialTests
 
 		Engine.step();
 		Assert.Equal(premium + 10, player.getPremium());
+
+		// the next week's end comes before any leaderboard manager is made: the week still turns
+		player.setTimeStamp("leaderboard_update", LeaderboardManager.getWeekStart().AddDays(-1));
+		GlobalState.leaderboardManager = null;
+		Engine.step();
+		Assert.True(player.getTimeStamp("leaderboard_update", new System.DateTime(0)) >= LeaderboardManager.getWeekStart());
+		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error"));
 	}
 
 	[Fact]
