@@ -43,7 +43,7 @@ public class CenteredGrid : MonoBehaviour
         float offsetY = yBase;
         if (growUp)
         {
-            float tgt = Mathf.Floor(activeChildren/ (float) grid.maxPerLine);
+            float tgt = Mathf.Ceil(activeChildren/ (float) grid.maxPerLine);
             tgt--;
             offsetY = yBase + grid.cellHeight * tgt;
         }

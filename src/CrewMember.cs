@@ -214,7 +214,7 @@ public class CrewMember : GameData
 	public float playerGetCurrentLevelProgress(Player player)
 	{
 		float progress = 1f;
-		Player p = Player.getCurrent();
+		Player p = player;
 		int currentLevel = playerCurrentLevel(p);
 		if (currentLevel != maxLevel())
 		{

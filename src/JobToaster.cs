@@ -37,7 +37,7 @@ public class JobToaster : MonoBehaviour
             else
             {
                 float currentProg = job.playerGetProgressWithFlight(player);
-                lastToasts[jobId] = currentProg % job.toastInterval;
+                lastToasts[jobId] = currentProg - currentProg % job.toastInterval;
             }
         }
         else

@@ -28,8 +28,8 @@ public class UpgradePowerupButton : MonoBehaviour {
 		costText.text = p.getPlayerNextLevelCost(player).ToString();
 		int level = p.getPlayerLevel(player);
 		bool enabled = level < p.getPlayerUpgradesAvailable(player);
-		unlockedButton.SetActive(!enabled);
-		lockedButton.SetActive(enabled);
+		unlockedButton.SetActive(enabled);
+		lockedButton.SetActive(!enabled);
 	}
 
 	private void OnClick(){

@@ -77,11 +77,15 @@ public class MenuTests
 		UpgradePowerupButton upgrade = engineer.powerupInfo.upgradeButton;
 		int cost = powerup.getPlayerNextLevelCost(player);
 		Assert.Equal(cost.ToString(), upgrade.costText.text);
+		Assert.True(upgrade.unlockedButton.activeSelf);
+		Assert.False(upgrade.lockedButton.activeSelf);
 
 		upgrade.SendMessage("OnClick");
 		Assert.Equal(1, powerup.getPlayerLevel(player));
 		Assert.Equal(credits - cost, player.getCredits());
 		Assert.Equal(powerup.getPlayerNextLevelCost(player).ToString(), upgrade.costText.text);
+		Assert.True(upgrade.lockedButton.activeSelf);
+		Assert.False(upgrade.unlockedButton.activeSelf);
 
 		// the next level needs a higher crew level: a dialog says so and nothing is spent
 		upgrade.SendMessage("OnClick");
@@ -199,6 +203,17 @@ public class MenuTests
 		Assert.False(switcher.panels[0].activeSelf);
 		Assert.True(switcher.panels[1].activeSelf);
 		Assert.True(switcher.buttons[1].activeBackground.activeSelf);
+
+		// a grid that grows up keeps its one part row at its base, centred
+		UIGrid grid = new GameObject("Grid").AddComponent<UIGrid>();
+		grid.maxPerLine = 3;
+		grid.cellWidth = 100f;
+		grid.cellHeight = 50f;
+		grid.gameObject.AddComponent<CenteredGrid>().growUp = true;
+		TestGame.node(grid.gameObject, "Cell0");
+		TestGame.node(grid.gameObject, "Cell1");
+		Engine.step();
+		Assert.Equal(new Vector3(-50f, 0f, 0f), grid.transform.localPosition);
 
 		OkDialog prefab = Engine.prefab(new GameObject("Dialog")).AddComponent<OkDialog>();
 		GameObject close = new GameObject("Close");
