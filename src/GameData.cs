@@ -137,10 +137,10 @@ public class GameData
 	
 	private static void parseData(string type)
 	{
-		Type[]types1 = new Type[]{typeof(string), typeof(JSONObject)};
+		Type[]parameterTypes = new Type[]{typeof(string), typeof(JSONObject)};
 		// Each registered subclass must have a public (string, JSONObject) constructor. Otherwise
 		// ci is null and Invoke fails.
-		ConstructorInfo ci = dataTypes[type].GetConstructor(types1);
+		ConstructorInfo ci = dataTypes[type].GetConstructor(parameterTypes);
 		
 		parsedData[type] = new Dictionary<string, GameData>();
 		
