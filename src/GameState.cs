@@ -136,8 +136,8 @@ public static class GameState
 	/// </summary>
 	public static int getCoinsFinal()
 	{
-		float premium = Reward.getPremiumCreditMultiplier(Player.getCurrent());
-		return getCoinsMultiplied() + (int)(coins * (premium - 1f));
+		float premiumMultiplier = Reward.getPremiumCreditMultiplier(Player.getCurrent());
+		return getCoinsMultiplied() + (int)(coins * (premiumMultiplier - 1f));
 	}
 
 	public static int getGalaxyNum()
