@@ -32,9 +32,9 @@ public class PathFollower : MonoBehaviour, ITriggerable
 				this.speed = this.accelerator.getSpeed();
 			}
 			this.distanceCovered += Time.deltaTime * this.speed;
-			float num = this.path.ConvertDistanceToNormalizedParameter(this.distanceCovered);
-			num = Mathf.Clamp(num, 0f, 1f);
-			this.completionAmount = num;
+			float param = this.path.ConvertDistanceToNormalizedParameter(this.distanceCovered);
+			param = Mathf.Clamp(param, 0f, 1f);
+			this.completionAmount = param;
 			base.transform.position = this.path.GetPositionOnSpline(this.completionAmount);
 			base.transform.rotation = this.path.GetOrientationOnSpline(this.completionAmount);
 			if (this.notifyPath && this.masterPath != null)
