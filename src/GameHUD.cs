@@ -35,7 +35,7 @@ public class GameHUD : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float xMod = (float)Screen.width / baseScreenWidth;
+        float xMod = Screen.width / baseScreenWidth;
 
         if (guiTexture)
         {

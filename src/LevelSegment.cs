@@ -80,7 +80,7 @@ public class LevelSegment : MonoBehaviour {
 		}		
 		fixP = Quaternion.AngleAxis(-deltaPitch, f);
 		transform.Rotate(f, -deltaPitch, Space.World);
-		transform.Rotate(f, (float)rotation, Space.World); //Applies rotation from above
+		transform.Rotate(f, rotation, Space.World); //Applies rotation from above
 		
 		//sets the positions
 		transform.position = oldPath.GetPositionOnSpline(1f) - path.GetPositionOnSpline(0f);
