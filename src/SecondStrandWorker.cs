@@ -13,7 +13,6 @@ public class SecondStrandWorker : GeneratorWorker {
 
 		float wpi = 0.75f*set.waypointInterval;
 		float wpiv = 0.25f*set.waypointIntervalVariance;
-        float foo = set.additionalScoreChance;
 		
         bool scoreHere = conf.getObstacleSet().scorePickups.Length > 0;
         
@@ -28,8 +27,7 @@ public class SecondStrandWorker : GeneratorWorker {
 		    bool safe = blocked && pickupTracker.check(LaneTracker.EntryType.Safe, distance, distance+ssl);
 		    
 		    if(safe) {
-                bool sb = Random.Range(0f, 1f) < foo;
-                if(sb) {
+                if(Random.Range(0f, 1f) < set.additionalScoreChance) {
 				    generator.spawnPickupStrand(conf, lane, lane, distance, distance+ssl);
 					lt.occupy(LaneTracker.EntryType.Blocked, distance, distance+ssl, "Pickup Strand");
                 }

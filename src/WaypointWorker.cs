@@ -38,8 +38,7 @@ public class WaypointWorker : GeneratorWorker {
 		
 		if(lanes.Count > 0) {
 			int chosen = lanes[Random.Range(0, lanes.Count)];
-			int foolint = chosen;
-			generator.getLaneTracker(foolint).occupy(LaneTracker.EntryType.Safe, distance, pathLength, "waypoint");
+			generator.getLaneTracker(chosen).occupy(LaneTracker.EntryType.Safe, distance, pathLength, "waypoint");
 		
 			waypointLane = chosen;
 		
