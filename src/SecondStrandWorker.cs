@@ -22,9 +22,9 @@ public class SecondStrandWorker : GeneratorWorker {
         
             LaneTracker lt = generator.getLaneTracker(lane);
         
-            bool blocked = lt.check(LaneTracker.EntryType.Blocked, distance, distance+ssl);
+            bool laneClear = lt.check(LaneTracker.EntryType.Blocked, distance, distance+ssl);
             LaneTracker pickupTracker = generator.getPickupTracker();
-		    bool safe = blocked && pickupTracker.check(LaneTracker.EntryType.Safe, distance, distance+ssl);
+		    bool safe = laneClear && pickupTracker.check(LaneTracker.EntryType.Safe, distance, distance+ssl);
 		    
 		    if(safe) {
                 if(Random.Range(0f, 1f) < set.additionalScoreChance) {

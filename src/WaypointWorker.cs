@@ -15,7 +15,7 @@ public class WaypointWorker : GeneratorWorker {
         ObstacleSet set = conf.getObstacleSet();
 
 		// PATH generation
-		float pathLength = distance + Random.Range(set.waypointInterval - set.waypointIntervalVariance, 
+		float pathEnd = distance + Random.Range(set.waypointInterval - set.waypointIntervalVariance, 
 		    set.waypointInterval + set.waypointIntervalVariance);
 		    
 		List<int> lanes;
@@ -31,25 +31,25 @@ public class WaypointWorker : GeneratorWorker {
 		
 		for(int i = lanes.Count-1; i >= 0; i--) {
 		    int l = lanes[i];
-		    if(!generator.getLaneTracker(l).check(LaneTracker.EntryType.Safe, distance, pathLength)) {
+		    if(!generator.getLaneTracker(l).check(LaneTracker.EntryType.Safe, distance, pathEnd)) {
 		        lanes.RemoveAt(i);
 		    }
         }
 		
 		if(lanes.Count > 0) {
 			int chosen = lanes[Random.Range(0, lanes.Count)];
-			generator.getLaneTracker(chosen).occupy(LaneTracker.EntryType.Safe, distance, pathLength, "waypoint");
+			generator.getLaneTracker(chosen).occupy(LaneTracker.EntryType.Safe, distance, pathEnd, "waypoint");
 		
 			waypointLane = chosen;
 		
-			distance = pathLength;
+			distance = pathEnd;
 			PathNode node = new PathNode();
 			node.distance = distance;
 			node.lane = chosen;
 			generator.addWaypoint(node);
 		} else {
 			Debug.Log("Waypoint Worker stuck at " + distance);
-			distance = pathLength;
+			distance = pathEnd;
 		}
 	}
 }
