@@ -30,27 +30,25 @@ public class ZoneChange : MonoBehaviour
 			this.colours[i] = new Color(color.r, color.g, color.b, 1f);
 			this.coloursStart[i] = new Color(color.r, color.g, color.b, 0f);
 		}
-		int num = 0;
+		int excludeCount = 0;
 		for (int j = 0; j < base.renderer.materials.Length; j++)
 		{
-			bool flag = this.excludeName.Length > 0 && base.renderer.materials[j].name.StartsWith(this.excludeName);
-			if (flag)
+			if (this.excludeName.Length > 0 && base.renderer.materials[j].name.StartsWith(this.excludeName))
 			{
-				num++;
+				excludeCount++;
 			}
 		}
-		this.excludeColours = new Color[num];
-		this.excludeColoursStart = new Color[num];
-		int num2 = 0;
+		this.excludeColours = new Color[excludeCount];
+		this.excludeColoursStart = new Color[excludeCount];
+		int excludeIndex = 0;
 		for (int k = 0; k < base.renderer.materials.Length; k++)
 		{
-			bool flag2 = this.excludeName.Length > 0 && base.renderer.materials[k].name.StartsWith(this.excludeName);
-			if (flag2)
+			if (this.excludeName.Length > 0 && base.renderer.materials[k].name.StartsWith(this.excludeName))
 			{
-				Color color2 = base.renderer.materials[k].color;
-				this.excludeColours[num2] = new Color(color2.r, color2.g, color2.b, 1f);
-				this.excludeColoursStart[num2] = new Color(color2.r, color2.g, color2.b, 0f);
-				num2++;
+				Color color = base.renderer.materials[k].color;
+				this.excludeColours[excludeIndex] = new Color(color.r, color.g, color.b, 1f);
+				this.excludeColoursStart[excludeIndex] = new Color(color.r, color.g, color.b, 0f);
+				excludeIndex++;
 			}
 		}
 		this.scriptReady = true;
@@ -92,22 +90,22 @@ public class ZoneChange : MonoBehaviour
 
 	private void doColourize()
 	{
-		int num = 0;
-		int num2 = 0;
+		int colourIndex = 0;
+		int excludeIndex = 0;
 		float t = 1f;
 		for (int i = 0; i < base.renderer.materials.Length; i++)
 		{
-			bool flag = this.excludeName.Length > 0 && base.renderer.materials[i].name.StartsWith(this.excludeName);
-			if (!flag && num < this.colours.Length)
+			bool excluded = this.excludeName.Length > 0 && base.renderer.materials[i].name.StartsWith(this.excludeName);
+			if (!excluded && colourIndex < this.colours.Length)
 			{
 				base.renderer.materials[i].SetTexture("_ToonShade", this.shadingTexture);
-				base.renderer.materials[i].color = Color.Lerp(this.coloursStart[num], this.colours[num], t);
-				num++;
+				base.renderer.materials[i].color = Color.Lerp(this.coloursStart[colourIndex], this.colours[colourIndex], t);
+				colourIndex++;
 			}
-			else if (flag && num2 < this.excludeColours.Length)
+			else if (excluded && excludeIndex < this.excludeColours.Length)
 			{
-				base.renderer.materials[i].color = Color.Lerp(this.excludeColoursStart[num2], this.excludeColours[num2], t);
-				num2++;
+				base.renderer.materials[i].color = Color.Lerp(this.excludeColoursStart[excludeIndex], this.excludeColours[excludeIndex], t);
+				excludeIndex++;
 			}
 		}
 	}

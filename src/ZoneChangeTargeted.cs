@@ -35,9 +35,9 @@ public class ZoneChangeTargeted : MonoBehaviour
 		{
 			for (int i = 0; i < this.indexes.Length; i++)
 			{
-				int num = this.indexes[i];
-				base.renderer.materials[num].color = this.colours[i];
-				Debug.Log(this.colours[i] + " " + base.renderer.materials[num].color);
+				int index = this.indexes[i];
+				base.renderer.materials[index].color = this.colours[i];
+				Debug.Log(this.colours[i] + " " + base.renderer.materials[index].color);
 			}
 		}
 	}
