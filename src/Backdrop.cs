@@ -53,17 +53,17 @@ public class Backdrop : GameData
 		string[] keys = getAllKeys();
 		string key = oldKey;
 
-		bool notFound = false;
+		bool found = false;
 		// Draws keys at random until it finds one that differs from oldKey and is unlocked. At
 		// least one such backdrop must exist, because the loop only exits when it finds one.
-		while (!notFound)
+		while (!found)
 		{
 			var ranKey = keys[UnityEngine.Random.Range(0, keys.Length)];
 			var background = Backdrop.get (ranKey);
 			if (ranKey != oldKey && background.playerHasUnlocked (player)) 
 			{
 				key = ranKey;
-				notFound = true;
+				found = true;
 			}
 		}
 
