@@ -16,11 +16,11 @@ public class CrewCarousel : BaseCarousel
 	{
 		panels = new List<CrewPanel>();
 		spacing = UIUtils.getUIWidth();
-		string[] allShips = CrewMember.getAllKeys();
-		for (int i = 0; i < allShips.Length; ++i)
+		string[] allCrew = CrewMember.getAllKeys();
+		for (int i = 0; i < allCrew.Length; ++i)
 		{
 			CrewPanel newObj = Instantiate(panel) as CrewPanel;
-			newObj.setCharacter(allShips[i]);
+			newObj.setCharacter(allCrew[i]);
 			newObj.transform.parent = transform;
 			newObj.transform.localScale = Vector3.one;
 			newObj.transform.localPosition = new Vector3(i*spacing, 0, 0);
@@ -32,7 +32,7 @@ public class CrewCarousel : BaseCarousel
 			panels.Add(newObj);
 		}
 
-		currentCrew = allShips[0];
+		currentCrew = allCrew[0];
 		changePanel(0);
 
         transform.root.BroadcastMessage("UpdatePanel");

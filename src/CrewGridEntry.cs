@@ -51,8 +51,8 @@ public class CrewGridEntry : MonoBehaviour {
 		CrewMember crew = CrewMember.get(this.crewMember);
 		Player player =  Player.getCurrent();
 
-		int currentFill = crew.playerCurrentLevel(player);
-		return Mathf.Min(currentFill + crew.playerGetCurrentLevelProgress(player), crew.maxLevel());
+		int currentLevel = crew.playerCurrentLevel(player);
+		return Mathf.Min(currentLevel + crew.playerGetCurrentLevelProgress(player), crew.maxLevel());
 
 	}
 	

@@ -18,9 +18,9 @@ public class PowerupGrid : MonoBehaviour {
 
         Player player = Player.getCurrent();
 
-        string[] prowls = Powerup.getAllKeys();
+        string[] keys = Powerup.getAllKeys();
 
-        foreach (string key in prowls)
+        foreach (string key in keys)
         {
             Powerup power = Powerup.get(key);
 
@@ -39,13 +39,13 @@ public class PowerupGrid : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
     {
-        bool reposition = false;
+        bool active = false;
 
         foreach (KeyValuePair<string, PowerupDisplay> pair in icons)
         {
-            reposition = GameState.isPowerupActive(pair.Key);
+            active = GameState.isPowerupActive(pair.Key);
 
-            pair.Value.gameObject.SetActive(reposition);
+            pair.Value.gameObject.SetActive(active);
         }
 
         grid.Reposition();
