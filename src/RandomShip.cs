@@ -10,11 +10,11 @@ public class RandomShip : MonoBehaviour
 			string[] allKeys = Spaceship.getAllKeys();
 			string key = allKeys[Random.Range(0, allKeys.Length)];
 			Spaceship spaceship = Spaceship.get(key);
-			GameObject gameObject = Object.Instantiate(Resources.Load("Ships/" + spaceship.prefab)) as GameObject;
-			Quaternion localRotation = gameObject.transform.localRotation;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localPosition = Vector3.zero;
-			gameObject.transform.localRotation = localRotation;
+			GameObject model = Object.Instantiate(Resources.Load("Ships/" + spaceship.prefab)) as GameObject;
+			Quaternion localRotation = model.transform.localRotation;
+			model.transform.parent = base.transform;
+			model.transform.localPosition = Vector3.zero;
+			model.transform.localRotation = localRotation;
 		}
 	}
 

@@ -26,14 +26,14 @@ public static class ShipPainter
 		return ship.getPlayerSecondaryColor(player);
 	}
 
-	private static void paint(GameObject model, int material, Color color)
+	private static void paint(GameObject model, int materialIndex, Color color)
 	{
 		foreach (Renderer r in model.GetComponentsInChildren<Renderer>())
 		{
 			Material[] materials = r.materials;
-			if (material < materials.Length)
+			if (materialIndex < materials.Length)
 			{
-				materials[material].color = color;
+				materials[materialIndex].color = color;
 			}
 		}
 	}
