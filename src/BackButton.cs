@@ -23,8 +23,8 @@ public class BackButton : MonoBehaviour
 
 	void Update () 
 	{
-		bool overrideBackPressed = (overrideButton == null || overrideButton == this);
-		if (Input.GetKeyDown(KeyCode.Escape) && overrideBackPressed)
+		bool handlesBack = (overrideButton == null || overrideButton == this);
+		if (Input.GetKeyDown(KeyCode.Escape) && handlesBack)
 		{
 			SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		}
