@@ -214,12 +214,11 @@ public class CrewMember : GameData
 	public float playerGetCurrentLevelProgress(Player player)
 	{
 		float progress = 1f;
-		Player p = player;
-		int currentLevel = playerCurrentLevel(p);
+		int currentLevel = playerCurrentLevel(player);
 		if (currentLevel != maxLevel())
 		{
 			int levelTotal = expForNextLevel(currentLevel) - expForLevel(currentLevel);
-			int levelCurrent = playerCurrentExp(p) - expForLevel(currentLevel);
+			int levelCurrent = playerCurrentExp(player) - expForLevel(currentLevel);
 			progress = levelCurrent/(float)levelTotal;
 		}
 
