@@ -19,17 +19,17 @@ public class CrewCarousel : BaseCarousel
 		string[] allCrew = CrewMember.getAllKeys();
 		for (int i = 0; i < allCrew.Length; ++i)
 		{
-			CrewPanel newObj = Instantiate(panel) as CrewPanel;
-			newObj.setCharacter(allCrew[i]);
-			newObj.transform.parent = transform;
-			newObj.transform.localScale = Vector3.one;
-			newObj.transform.localPosition = new Vector3(i*spacing, 0, 0);
+			CrewPanel newPanel = Instantiate(panel) as CrewPanel;
+			newPanel.setCharacter(allCrew[i]);
+			newPanel.transform.parent = transform;
+			newPanel.transform.localScale = Vector3.one;
+			newPanel.transform.localPosition = new Vector3(i*spacing, 0, 0);
 			
 			// allow drag scroll
-			UIDragScrollView scrollComp = newObj.GetComponent<UIDragScrollView>();
+			UIDragScrollView scrollComp = newPanel.GetComponent<UIDragScrollView>();
 			scrollComp.scrollView = scrollView;
 			
-			panels.Add(newObj);
+			panels.Add(newPanel);
 		}
 
 		currentCrew = allCrew[0];
