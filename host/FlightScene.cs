@@ -522,8 +522,7 @@ public static partial class Scenes
 	// A prefab asset: inactive and outside the scene until instantiated.
 	static GameObject prefab(string name)
 	{
-		GameObject go = Engine.prefab(new GameObject(name));
-		return go;
+		return Engine.prefab(new GameObject(name));
 	}
 
 	// A child object, parented before any component is added so that nothing wakes early.
