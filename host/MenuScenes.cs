@@ -82,12 +82,12 @@ public static partial class Scenes
 		// page 1: the jobs and the score multiplier their stars fill
 		GameObject jobs = node(next.panels[1], "Jobs");
 		MultiplierBar scoreBar = multiplierBar(next.panels[1], Multiplier.Type.Score);
-		TriggerChain skipped = step(next.rollouts[1], "Deactivate", jobs, 0.5f, null);
-		step(next.rollouts[1], "Activate", jobs, 0f, skipped);
+		TriggerChain skipChain = step(next.rollouts[1], "Deactivate", jobs, 0.5f, null);
+		step(next.rollouts[1], "Activate", jobs, 0f, skipChain);
 		for (int i = 0; i < Job.MAX_JOBS; i++)
 		{
 			JobBar bar = jobBar(jobs, i, scoreBar, star, score.starTarget);
-			bar.skipButton.skipChain = skipped;
+			bar.skipButton.skipChain = skipChain;
 		}
 		s = next.rollouts[1].chainStart = score.addJobsEvent = step(next.rollouts[1], "Activate", jobs, 0f, null);
 		s = score.countUpJobEvent = step(next.rollouts[1], "CountUp", jobs, 1.5f, s);
