@@ -41,7 +41,7 @@ public class HUDCrewEntry : MonoBehaviour {
                 chat.transform.localPosition = chatPos;
             }
 
-            chat.SetActive(Transmission.getCurrentLocale() == crew.id);
+            chat.SetActive(Transmission.getCurrentSpeaker() == crew.id);
             chatText.text = Transmission.getCurrentMessage();
         }
     }

@@ -42,7 +42,7 @@ public static class Transmission
 	/// <summary>
 	/// The id of who speaks the line on the air now, or an empty string when the radio is quiet.
 	/// </summary>
-	public static string getCurrentLocale()
+	public static string getCurrentSpeaker()
 	{
 		advance();
 		return speaker;

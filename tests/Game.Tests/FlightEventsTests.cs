@@ -58,14 +58,14 @@ public class FlightEventsTests
 		Engine.run(0.2f);
 		Assert.True(GameState.isBonusActive(Powerup.Type.EnergyRecharge));
 		Assert.Equal(GameState.maxEnergy, GameState.energy);
-		Assert.Equal("engineer", Transmission.getCurrentLocale());
+		Assert.Equal("engineer", Transmission.getCurrentSpeaker());
 		Assert.Contains(entry.chatText.text, new[] { "Energy flowing!", "Recharging now." });
 		Assert.True(entry.chat.activeSelf);
 		Assert.InRange(display.progressbar.fillAmount, 0.9f, 1f);
 		Engine.run(5f);
 		Assert.False(GameState.isBonusActive(Powerup.Type.EnergyRecharge));
 		Assert.False(display.gameObject.activeSelf);
-		Assert.Equal("", Transmission.getCurrentLocale());
+		Assert.Equal("", Transmission.getCurrentSpeaker());
 
 		// a crew remark made at a chance of one in twenty is heard about once in twenty triggers
 		GameState.health = 100f;
@@ -76,7 +76,7 @@ public class FlightEventsTests
 		for (int i = 0; i < 20; i++)
 		{
 			remark.Trigger();
-			if (Transmission.getCurrentLocale() == "engineer") heard++;
+			if (Transmission.getCurrentSpeaker() == "engineer") heard++;
 			Engine.run(3.1f);
 		}
 		Assert.InRange(heard, 0, 3);
@@ -181,7 +181,7 @@ public class FlightEventsTests
 		escape.Trigger();
 		Assert.NotNull(EnemyShip.activeEnemy);
 		Assert.NotEqual(enemy, EnemyShip.activeEnemy);
-		Assert.Equal(MissionStory.get(story).character, Transmission.getCurrentLocale());
+		Assert.Equal(MissionStory.get(story).character, Transmission.getCurrentSpeaker());
 		Assert.Equal(Dialog.d("mission_" + story, "fail"), Transmission.getCurrentMessage());
 		Assert.True(Engine.runUntil(() => !enemy, 10f));
 		noErrors();
