@@ -241,14 +241,14 @@ public class Job : GameData
 	void replaceWithNewJob(Player player)
 	{
 		// An empty result clears the slot. Otherwise the finished job's slot takes the next job.
-		string randomID = playerGetNext(player);
-		if (randomID == string.Empty)
+		string nextKey = playerGetNext(player);
+		if (nextKey == string.Empty)
 		{
 			player.replaceJob(id, string.Empty);
 		}
 		else
 		{
-			player.replaceJob(id, randomID);
+			player.replaceJob(id, nextKey);
 		}
 	}
 
@@ -295,18 +295,18 @@ public class Job : GameData
 		}
 	}
 
-	public static bool playerHasJobNumber(Player player, int num)
+	public static bool playerHasJobNumber(Player player, int jobNumber)
 	{
 		string[] jobs = player.getActiveJobs();
 		// The index must be inside the list and the slot must hold a job, so an empty slot counts
 		// as no job.
-		return jobs.Length > num && jobs[num] != string.Empty; 
+		return jobs.Length > jobNumber && jobs[jobNumber] != string.Empty; 
 	}
 
-	public static Job playerGetJobNumber(Player player, int num)
+	public static Job playerGetJobNumber(Player player, int jobNumber)
 	{
 		string[] jobs = player.getActiveJobs();
-		return get(jobs[num]);
+		return get(jobs[jobNumber]);
 	}
 
 	/// GET METHODS

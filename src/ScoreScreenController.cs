@@ -71,11 +71,11 @@ public class ScoreScreenController : MonoBehaviour {
 		//Update Missions
 		bool anyComplete = false;
 		string[] activeJobs = Job.playerActiveJobs(player);
-		foreach(string job in activeJobs) {
-			if(job != string.Empty) {
-				Job j = Job.get(job);
-				j.playerUpdate(player);
-				anyComplete = j.playerTryComplete(player) || anyComplete;
+		foreach(string jobID in activeJobs) {
+			if(jobID != string.Empty) {
+				Job job = Job.get(jobID);
+				job.playerUpdate(player);
+				anyComplete = job.playerTryComplete(player) || anyComplete;
 			}
 		}
 
