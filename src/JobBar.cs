@@ -119,8 +119,7 @@ public class JobBar : MonoBehaviour
     void Deactivate()
     {
         Player player = Player.getCurrent();
-        bool activate = currentJob != string.Empty && currentJob != getJobId();
-        if (activate)
+        if (currentJob != string.Empty && currentJob != getJobId())
         {
             currentJob = string.Empty;
             currentProgress = 0;

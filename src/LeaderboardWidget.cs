@@ -36,8 +36,7 @@ public class LeaderboardWidget : MonoBehaviour
         if (!loading)
         {
             loadingGraphic.SetActive(false);
-            bool available = mgr.isAvailable();
-            if (!available)
+            if (!mgr.isAvailable())
             {
                 statusMessage.text = mgr.getAvailabilityMessage();
             }

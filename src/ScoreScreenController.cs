@@ -52,8 +52,7 @@ public class ScoreScreenController : MonoBehaviour {
 
 		Economy.addCredits(player, GameState.getCoinsFinal(), "flight_complete", "results");
 
-		bool newDistance = GameState.distance > player.getFarthestDistance();
-		if(newDistance) {
+		if(GameState.distance > player.getFarthestDistance()) {
 			player.setFarthestDistance((int)GameState.distance);
 		}
 
