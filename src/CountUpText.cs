@@ -62,8 +62,8 @@ public class CountUpText : MonoBehaviour {
 			//Calculate the current number:
 			
 			
-			float num = Mathf.Lerp(startValue, endValue, completetion);
-			label.text = DataUtils.abreviateNumber(num, abreviateThreshold);
+			float currentValue = Mathf.Lerp(startValue, endValue, completetion);
+			label.text = DataUtils.abreviateNumber(currentValue, abreviateThreshold);
 			
 		}
 	

@@ -20,14 +20,14 @@ public class PlayStoreLeaderboardButton : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = GooglePlayServicesClient.isConnected();
+		bool connected = GooglePlayServicesClient.isConnected();
 		if (this.active != null)
 		{
-			this.active.SetActive(flag);
+			this.active.SetActive(connected);
 		}
 		if (this.inactive != null)
 		{
-			this.inactive.SetActive(!flag);
+			this.inactive.SetActive(!connected);
 		}
 	}
 
