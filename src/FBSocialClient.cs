@@ -102,11 +102,11 @@ public class FBSocialClient {
 			userData["current_user_id"] = data;
 			extractSocialData(SocialUser.getCurrent(), userData["current_user_id"]);
 			if(data.HasField("friends") && data["friends"].HasField("data")){
-				JSONObject list = data["friends"]["data"];
-				for(int i = 0; i < list.list.Count; i++){
-					if(list[i].HasField("id")){
+				JSONObject friends = data["friends"]["data"];
+				for(int i = 0; i < friends.list.Count; i++){
+					if(friends[i].HasField("id")){
 						// Friends without an id are skipped; a repeated id keeps the last entry.
-						userData[list[i]["id"].str] = list[i];
+						userData[friends[i]["id"].str] = friends[i];
 					}
 				}
 			}

@@ -34,11 +34,11 @@ public class GooglePlayServicesClient : IAchievementsClient, ISecondaryLeaderboa
 		}
 	}
 
-	private void authFail(string str)
+	private void authFail(string error)
 	{
 		Player current = Player.getCurrent();
 		current.setUnlock("playservices_connection_refused", true);
-		Debug.Log("Auth Fail " + str);
+		Debug.Log("Auth Fail " + error);
 	}
 
 	private void otherErr()

@@ -13,6 +13,6 @@ public interface ILeaderboardData
 	bool isAvailable();
 	List<SocialUser> getLeaderboardData();
 	void logScore(int score);
-	void logDistance(int score);
+	void logDistance(int distance);
 	void loadHistoricalData();
 }
