@@ -20,7 +20,7 @@ public class MultiplierBar : MonoBehaviour {
 		Multiplier newMulti = multi.getNext();
 		int numerator = stars - multi.stars;
 		int denominator = newMulti.stars - multi.stars;
-		startProgress = (float)numerator / (float)denominator;
+		startProgress = (float)numerator / denominator;
 	}
 
 	// Use this for initialization
@@ -62,7 +62,7 @@ public class MultiplierBar : MonoBehaviour {
 		nextText.text = next.stars.ToString();
 		amountText.text = multi.getAmountAsString();
 
-		float amount = (float)numerator / (float)denominator;
+		float amount = (float)numerator / denominator;
 		bar.setEnd(amount + levels);
 		bar.doFill();
 	}

@@ -133,7 +133,7 @@ public class ProgressToaster : MonoBehaviour
             progText = Loc.t("toaster_progress", "AMOUNT", DataUtils.abreviateNumber(amount, 999), "TOTAL", DataUtils.abreviateNumber(total, 999));
         }
 
-        instance.show(icon, msg, progText, (float)amount / (float)total, stars);
+        instance.show(icon, msg, progText, (float)amount / total, stars);
     }
 
     private class ToasterEvent
