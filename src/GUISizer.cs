@@ -17,7 +17,7 @@ public class GUISizer : MonoBehaviour
         if (screenSize > fixedSize)
         {
             root.manualHeight = screenSize;
-            scaleRatio = (float)screenSize / (float)fixedSize;
+            scaleRatio = (float)screenSize / fixedSize;
         }
         else
         {
